@@ -1,0 +1,11 @@
+using Pridevex.ZWave.Devices;
+using Pridevex.ZWave.Enums;
+
+namespace Pridevex.PCController.Models
+{
+    public enum DataSourceStates
+    {
+        None, 
+        Updating
+    }
+}
