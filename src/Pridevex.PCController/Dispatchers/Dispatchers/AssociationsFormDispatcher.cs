@@ -14,6 +14,8 @@ namespace Pridevex.PCController.Dispatchers
         {
             AssociationsForm form = (AssociationsForm)view;
 
+            form.vcSourceListView.BindingContext = documentModel.BindingContext;
+            form.vcGroupsTreeView.BindingContext = documentModel.BindingContext;
             form.Load += actions.AssociationsFormActions.OnFormLoad;
             form.FormClosing += actions.AssociationsFormActions.OnFormClosing;
             form.vcCreateToolStripButton.Click += actions.AssociationsFormActions.OnCreateToolStripButtonClick;

@@ -11,6 +11,7 @@ using Pridevex.ZWave.ZWaveHAL;
 using Pridevex.ZWave.ZWaveHAL.Actions;
 using Pridevex.PCController.Classes;
 using Pridevex.PCController.Controllers;
+using Application = Pridevex.ZWave.Application;
 using Pridevex.PCController.Properties;
 
 

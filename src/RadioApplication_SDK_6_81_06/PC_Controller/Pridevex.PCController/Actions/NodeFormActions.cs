@@ -14,6 +14,7 @@ namespace Pridevex.PCController.Actions
     using Pridevex.ZWave.CommandClasses;
     using Pridevex.ZWave.Devices;
     using Pridevex.ZWave.Enums;
+    using NetworkRoles = Pridevex.ZWave.Enums.ControllerRoles;
     using Pridevex.ZWave.Events;
     using Pridevex.ZWave.SerialPortApplication;
     using Pridevex.ZWave.ZWaveHAL;

@@ -25,6 +25,7 @@ namespace Pridevex.PCController.Actions
 		public MainFormActions(ControllerManager controller)
 			: base(controller)
 		{
+			controller.DocumentModel.ControllerChanged += DocumentModel_ControllerChanged;
 
 		}
 
