@@ -5,23 +5,23 @@ using System.Threading;
 
 namespace Pridevex.Framework
 {
-    public class ObservableCollection<T> : BindingList<T>
-    {
-        private SynchronizationContext mCtx;
+	public class ObservableCollection<T> : BindingList<T>
+	{
+		private SynchronizationContext mCtx;
 
-        public SynchronizationContext Ctx
-        {
-            get { return mCtx; }
-            set { mCtx = value; }
-        }
+		public SynchronizationContext Ctx
+		{
+			get { return mCtx; }
+			set { mCtx = value; }
+		}
 
-        protected override void OnListChanged(ListChangedEventArgs e)
-        {
-            SynchronizationContext ctx = mCtx;
-            if (ctx == null || SynchronizationContext.Current == ctx)
-                base.OnListChanged(e);
-            else
-                ctx.Send(delegate { base.OnListChanged(e); }, null);
-        }
-    }
+		protected override void OnListChanged(ListChangedEventArgs e)
+		{
+			SynchronizationContext ctx = mCtx;
+			if (ctx == null || SynchronizationContext.Current == ctx)
+				base.OnListChanged(e);
+			else
+				ctx.Send(delegate { base.OnListChanged(e); }, null);
+		}
+	}
 }

@@ -4,56 +4,56 @@ using System.Text;
 
 namespace Pridevex.Framework
 {
-    public static class Tools
-    {
-        /// <summary>"1A"</summary>
-        public static string GetHex(byte value)
-        {
-            return value.ToString("X2");
-        }
+	public static class Tools
+	{
+		/// <summary>"1A"</summary>
+		public static string GetHex(byte value)
+		{
+			return value.ToString("X2");
+		}
 
-        /// <summary>"01 AB 3C": upper-case bytes separated by spaces; "" for null.</summary>
-        public static string GetHex(byte[] data)
-        {
-            if (data == null)
-                return "";
-            StringBuilder sb = new StringBuilder();
-            foreach (byte b in data)
-            {
-                if (sb.Length > 0)
-                    sb.Append(' ');
-                sb.Append(b.ToString("X2"));
-            }
-            return sb.ToString();
-        }
+		/// <summary>"01 AB 3C": upper-case bytes separated by spaces; "" for null.</summary>
+		public static string GetHex(byte[] data)
+		{
+			if (data == null)
+				return "";
+			StringBuilder sb = new StringBuilder();
+			foreach (byte b in data)
+			{
+				if (sb.Length > 0)
+					sb.Append(' ');
+				sb.Append(b.ToString("X2"));
+			}
+			return sb.ToString();
+		}
 
-        /// <summary>"1A 2B": the two bytes, most significant first.</summary>
-        public static string GetHex(ushort value)
-        {
-            return GetHex(new byte[] { (byte)(value >> 8), (byte)value });
-        }
+		/// <summary>"1A 2B": the two bytes, most significant first.</summary>
+		public static string GetHex(ushort value)
+		{
+			return GetHex(new byte[] { (byte)(value >> 8), (byte)value });
+		}
 
-        /// <summary>"1A2B" -> { 0x1A, 0x2B }; whitespace is ignored.</summary>
-        public static byte[] FromHexString(string hex)
-        {
-            StringBuilder digits = new StringBuilder();
-            foreach (char c in hex)
-            {
-                if (!char.IsWhiteSpace(c))
-                    digits.Append(c);
-            }
-            if (digits.Length % 2 != 0)
-                throw new FormatException("A hex string needs two digits per byte: " + hex);
-            byte[] result = new byte[digits.Length / 2];
-            for (int i = 0; i < result.Length; i++)
-                result[i] = Convert.ToByte(digits.ToString(i * 2, 2), 16);
-            return result;
-        }
+		/// <summary>"1A2B" -> { 0x1A, 0x2B }; whitespace is ignored.</summary>
+		public static byte[] FromHexString(string hex)
+		{
+			StringBuilder digits = new StringBuilder();
+			foreach (char c in hex)
+			{
+				if (!char.IsWhiteSpace(c))
+					digits.Append(c);
+			}
+			if (digits.Length % 2 != 0)
+				throw new FormatException("A hex string needs two digits per byte: " + hex);
+			byte[] result = new byte[digits.Length / 2];
+			for (int i = 0; i < result.Length; i++)
+				result[i] = Convert.ToByte(digits.ToString(i * 2, 2), 16);
+			return result;
+		}
 
-        /// <summary>"1A2B"</summary>
-        public static string ToHexString(ushort value)
-        {
-            return value.ToString("X4");
-        }
-    }
+		/// <summary>"1A2B"</summary>
+		public static string ToHexString(ushort value)
+		{
+			return value.ToString("X4");
+		}
+	}
 }

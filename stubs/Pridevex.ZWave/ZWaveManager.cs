@@ -3,13 +3,13 @@ using Pridevex.ZWave.SerialPortApplication;
 
 namespace Pridevex.ZWave
 {
-    public class ZWaveManager
-    {
-        public ZWaveManager()
-        {
-            ApplicationLayer = new ApplicationLayer();
-        }
+	public class ZWaveManager
+	{
+		public ZWaveManager()
+		{
+			ApplicationLayer = new ApplicationLayer();
+		}
 
-        public ApplicationLayer ApplicationLayer { get; private set; }
-    }
+		public ApplicationLayer ApplicationLayer { get; private set; }
+	}
 }

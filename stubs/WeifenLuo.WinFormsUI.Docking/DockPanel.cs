@@ -9,224 +9,227 @@ using System.Xml;
 
 namespace WeifenLuo.WinFormsUI.Docking
 {
-    public class DockPanel : Panel
-    {
-        #region Variables
+	public class DockPanel : Panel
+	{
+		#region Variables
 
-        private readonly Dictionary<DockState, TabControl> mAreas = new Dictionary<DockState, TabControl>();
-        private readonly Dictionary<DockState, Splitter> mSplitters = new Dictionary<DockState, Splitter>();
-        private readonly ContextMenuStrip mTabMenu = new ContextMenuStrip();
-        private DockContent mMenuContent;
+		private readonly Dictionary<DockState, TabControl> mAreas = new Dictionary<DockState, TabControl>();
+		private readonly Dictionary<DockState, Splitter> mSplitters = new Dictionary<DockState, Splitter>();
+		private readonly ContextMenuStrip mTabMenu = new ContextMenuStrip();
+		private DockContent mMenuContent;
 
-        #endregion //Variables
+		#endregion //Variables
 
-        #region Constructors
+		#region Constructors
 
-        public DockPanel()
-        {
-            AddArea(DockState.Document, DockStyle.Fill);
-            AddArea(DockState.DockLeft, DockStyle.Left);
-            AddArea(DockState.DockRight, DockStyle.Right);
-            AddArea(DockState.DockTop, DockStyle.Top);
-            AddArea(DockState.DockBottom, DockStyle.Bottom);
+		public DockPanel()
+		{
+			AddArea(DockState.Document, DockStyle.Fill);
+			AddArea(DockState.DockLeft, DockStyle.Left);
+			AddArea(DockState.DockRight, DockStyle.Right);
+			AddArea(DockState.DockTop, DockStyle.Top);
+			AddArea(DockState.DockBottom, DockStyle.Bottom);
 
-            mTabMenu.Items.Add("Close", null, delegate { mMenuContent.CloseByUser(); });
-            mTabMenu.Items.Add(new ToolStripSeparator());
-            foreach (DockState state in new DockState[] { DockState.Document, DockState.DockLeft, DockState.DockRight, DockState.DockTop, DockState.DockBottom })
-            {
-                DockState target = state;
-                mTabMenu.Items.Add("Dock as " + state, null, delegate { mMenuContent.Show(this, target); });
-            }
-        }
+			mTabMenu.Items.Add("Close", null, delegate { mMenuContent.CloseByUser(); });
+			mTabMenu.Items.Add(new ToolStripSeparator());
+			foreach (DockState state in new DockState[] { DockState.Document, DockState.DockLeft, DockState.DockRight, DockState.DockTop, DockState.DockBottom })
+			{
+				DockState target = state;
+				mTabMenu.Items.Add("Dock as " + state, null, delegate { mMenuContent.Show(this, target); });
+			}
+		}
 
-        private void AddArea(DockState state, DockStyle dock)
-        {
-            TabControl area = new TabControl();
-            area.Dock = dock;
-            area.MouseUp += OnAreaMouseUp;
-            if (dock != DockStyle.Fill)
-            {
-                Splitter splitter = new Splitter();
-                splitter.Dock = dock;
-                splitter.Visible = false;
-                area.Visible = false;
-                mSplitters[state] = splitter;
-                Controls.Add(splitter);
-            }
-            mAreas[state] = area;
-            Controls.Add(area);
-        }
+		private void AddArea(DockState state, DockStyle dock)
+		{
+			TabControl area = new TabControl();
+			area.Dock = dock;
+			area.MouseUp += OnAreaMouseUp;
+			area.Selected += delegate(object sender, TabControlEventArgs e) { if (e.TabPage != null) e.TabPage.PerformLayout(); };
+			if (dock != DockStyle.Fill)
+			{
+				Splitter splitter = new Splitter();
+				splitter.Dock = dock;
+				splitter.Visible = false;
+				area.Visible = false;
+				mSplitters[state] = splitter;
+				Controls.Add(splitter);
+			}
+			mAreas[state] = area;
+			Controls.Add(area);
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region Contents
+		#region Contents
 
-        private TabControl AreaOf(DockState state)
-        {
-            switch (state)
-            {
-                case DockState.DockLeft:
-                case DockState.DockLeftAutoHide:
-                    return mAreas[DockState.DockLeft];
-                case DockState.DockRight:
-                case DockState.DockRightAutoHide:
-                    return mAreas[DockState.DockRight];
-                case DockState.DockTop:
-                case DockState.DockTopAutoHide:
-                    return mAreas[DockState.DockTop];
-                case DockState.DockBottom:
-                case DockState.DockBottomAutoHide:
-                    return mAreas[DockState.DockBottom];
-                default:
-                    return mAreas[DockState.Document];
-            }
-        }
+		private TabControl AreaOf(DockState state)
+		{
+			switch (state)
+			{
+				case DockState.DockLeft:
+				case DockState.DockLeftAutoHide:
+					return mAreas[DockState.DockLeft];
+				case DockState.DockRight:
+				case DockState.DockRightAutoHide:
+					return mAreas[DockState.DockRight];
+				case DockState.DockTop:
+				case DockState.DockTopAutoHide:
+					return mAreas[DockState.DockTop];
+				case DockState.DockBottom:
+				case DockState.DockBottomAutoHide:
+					return mAreas[DockState.DockBottom];
+				default:
+					return mAreas[DockState.Document];
+			}
+		}
 
-        internal void AddContent(DockContent content)
-        {
-            TabPage page = content.Page;
-            TabControl area = AreaOf(content.DockState);
-            if (page.Parent != area)
-            {
-                RemoveContent(content);
-                area.TabPages.Add(page);
-            }
-            area.SelectedTab = page;
-            UpdateAreas();
-        }
+		internal void AddContent(DockContent content)
+		{
+			TabPage page = content.Page;
+			TabControl area = AreaOf(content.DockState);
+			if (page.Parent != area)
+			{
+				RemoveContent(content);
+				area.TabPages.Add(page);
+			}
+			area.SelectedTab = page;
+			UpdateAreas();
+			area.PerformLayout();
+			page.PerformLayout();
+		}
 
-        internal void RemoveContent(DockContent content)
-        {
-            TabPage page = content.Page;
-            TabControl area = page.Parent as TabControl;
-            if (area != null)
-            {
-                // select another tab first: Mono's TabControl fails when the selected tab holding the focus goes away
-                int index = area.TabPages.IndexOf(page);
-                if (area.SelectedIndex == index)
-                    area.SelectedIndex = area.TabCount == 1 ? -1 : (index == 0 ? 1 : index - 1);
-                area.TabPages.Remove(page);
-                UpdateAreas();
-            }
-        }
+		internal void RemoveContent(DockContent content)
+		{
+			TabPage page = content.Page;
+			TabControl area = page.Parent as TabControl;
+			if (area != null)
+			{
+				// select another tab first: Mono's TabControl fails when the selected tab holding the focus goes away
+				int index = area.TabPages.IndexOf(page);
+				if (area.SelectedIndex == index)
+					area.SelectedIndex = area.TabCount == 1 ? -1 : (index == 0 ? 1 : index - 1);
+				area.TabPages.Remove(page);
+				UpdateAreas();
+			}
+		}
 
-        private void UpdateAreas()
-        {
-            foreach (KeyValuePair<DockState, Splitter> pair in mSplitters)
-            {
-                TabControl area = mAreas[pair.Key];
-                bool show = area.TabCount > 0;
-                if (show && !area.Visible)
-                {
-                    if (area.Dock == DockStyle.Left || area.Dock == DockStyle.Right)
-                        area.Width = Math.Max(150, Width / 4);
-                    else
-                        area.Height = Math.Max(100, Height / 4);
-                }
-                area.Visible = show;
-                pair.Value.Visible = show;
-            }
-        }
+		private void UpdateAreas()
+		{
+			foreach (KeyValuePair<DockState, Splitter> pair in mSplitters)
+			{
+				TabControl area = mAreas[pair.Key];
+				bool show = area.TabCount > 0;
+				if (show && !area.Visible)
+				{
+					if (area.Dock == DockStyle.Left || area.Dock == DockStyle.Right)
+						area.Width = Math.Max(150, Width / 4);
+					else
+						area.Height = Math.Max(100, Height / 4);
+				}
+				area.Visible = show;
+				pair.Value.Visible = show;
+			}
+		}
 
-        private void OnAreaMouseUp(object sender, MouseEventArgs e)
-        {
-            TabControl area = (TabControl)sender;
-            for (int i = 0; i < area.TabCount; i++)
-            {
-                if (area.GetTabRect(i).Contains(e.Location))
-                {
-                    DockContent content = (DockContent)area.TabPages[i].Tag;
-                    if (e.Button == MouseButtons.Middle)
-                    {
-                        content.CloseByUser();
-                    }
-                    else if (e.Button == MouseButtons.Right)
-                    {
-                        area.SelectedIndex = i;
-                        mMenuContent = content;
-                        mTabMenu.Show(area, e.Location);
-                    }
-                    return;
-                }
-            }
-        }
+		private void OnAreaMouseUp(object sender, MouseEventArgs e)
+		{
+			TabControl area = (TabControl)sender;
+			for (int i = 0; i < area.TabCount; i++)
+			{
+				if (area.GetTabRect(i).Contains(e.Location))
+				{
+					DockContent content = (DockContent)area.TabPages[i].Tag;
+					if (e.Button == MouseButtons.Middle)
+					{
+						content.CloseByUser();
+					}
+					else if (e.Button == MouseButtons.Right)
+					{
+						area.SelectedIndex = i;
+						mMenuContent = content;
+						mTabMenu.Show(area, e.Location);
+					}
+					return;
+				}
+			}
+		}
 
-        #endregion //Contents
+		#endregion //Contents
 
-        #region Layout persistence
+		#region Layout persistence
 
-        /// <summary>
-        /// Writes the shown contents, area by area in tab order: persist string (the content's type name) and dock state.
-        /// </summary>
-        public void SaveAsXml(TextWriter writer)
-        {
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Indent = true;
-            using (XmlWriter xml = XmlWriter.Create(writer, settings))
-            {
-                xml.WriteStartElement("DockPanel");
-                xml.WriteAttributeString("FormatVersion", "1.0");
-                foreach (TabControl area in mAreas.Values)
-                {
-                    foreach (TabPage page in area.TabPages)
-                    {
-                        DockContent content = (DockContent)page.Tag;
-                        xml.WriteStartElement("Content");
-                        xml.WriteAttributeString("PersistString", content.GetType().FullName);
-                        xml.WriteAttributeString("DockState", content.DockState.ToString());
-                        xml.WriteEndElement();
-                    }
-                }
-                xml.WriteEndElement();
-            }
-        }
+		/// <summary>
+		/// Writes the shown contents, area by area in tab order: persist string (the content's type name) and dock state.
+		/// </summary>
+		public void SaveAsXml(TextWriter writer)
+		{
+			XmlWriterSettings settings = new XmlWriterSettings();
+			settings.Indent = true;
+			using (XmlWriter xml = XmlWriter.Create(writer, settings))
+			{
+				xml.WriteStartElement("DockPanel");
+				xml.WriteAttributeString("FormatVersion", "1.0");
+				foreach (TabControl area in mAreas.Values)
+				{
+					foreach (TabPage page in area.TabPages)
+					{
+						DockContent content = (DockContent)page.Tag;
+						xml.WriteStartElement("Content");
+						xml.WriteAttributeString("PersistString", content.GetType().FullName);
+						xml.WriteAttributeString("DockState", content.DockState.ToString());
+						xml.WriteEndElement();
+					}
+				}
+				xml.WriteEndElement();
+			}
+		}
 
-        /// <summary>
-        /// Hides the shown contents and shows the ones the layout names, as the callback creates them (null: skipped).
-        /// Malformed XML throws XmlException; well-formed XML that is not a layout throws ArgumentException, before anything changes.
-        /// </summary>
-        public void LoadFromXml(TextReader reader, DeserializeDockContent deserializeContent, bool closeStream)
-        {
-            XmlDocument document = new XmlDocument();
-            document.Load(reader);
-            if (closeStream)
-                reader.Close();
+		/// <summary>
+		/// Hides the shown contents and shows the ones the layout names, as the callback creates them (null: skipped).
+		/// Malformed XML throws XmlException; well-formed XML that is not a layout throws ArgumentException, before anything changes.
+		/// </summary>
+		public void LoadFromXml(TextReader reader, DeserializeDockContent deserializeContent, bool closeStream)
+		{
+			XmlDocument document = new XmlDocument();
+			document.Load(reader);
+			if (closeStream)
+				reader.Close();
 
-            XmlElement root = document.DocumentElement;
-            if (root.Name != "DockPanel")
-                throw new ArgumentException("The layout's root element is not DockPanel.");
-            List<KeyValuePair<string, DockState>> entries = new List<KeyValuePair<string, DockState>>();
-            foreach (XmlNode node in root.ChildNodes)
-            {
-                XmlElement element = node as XmlElement;
-                if (element == null)
-                    continue;
-                string persistString = element.GetAttribute("PersistString");
-                string dockState = element.GetAttribute("DockState");
-                if (element.Name != "Content" || persistString.Length == 0 || !Enum.IsDefined(typeof(DockState), dockState))
-                    throw new ArgumentException("Invalid layout entry: " + element.OuterXml);
-                DockState state = (DockState)Enum.Parse(typeof(DockState), dockState);
-                if (state == DockState.Unknown || state == DockState.Hidden)
-                    throw new ArgumentException("Invalid dock state in layout: " + dockState);
-                entries.Add(new KeyValuePair<string, DockState>(persistString, state));
-            }
+			XmlElement root = document.DocumentElement;
+			if (root.Name != "DockPanel")
+				throw new ArgumentException("The layout's root element is not DockPanel.");
+			List<KeyValuePair<string, DockState>> entries = new List<KeyValuePair<string, DockState>>();
+			foreach (XmlNode node in root.ChildNodes)
+			{
+				XmlElement element = node as XmlElement;
+				if (element == null)
+					continue;
+				string persistString = element.GetAttribute("PersistString");
+				string dockState = element.GetAttribute("DockState");
+				if (element.Name != "Content" || persistString.Length == 0 || !Enum.IsDefined(typeof(DockState), dockState))
+					throw new ArgumentException("Invalid layout entry: " + element.OuterXml);
+				DockState state = (DockState)Enum.Parse(typeof(DockState), dockState);
+				if (state == DockState.Unknown || state == DockState.Hidden)
+					throw new ArgumentException("Invalid dock state in layout: " + dockState);
+				entries.Add(new KeyValuePair<string, DockState>(persistString, state));
+			}
 
-            List<DockContent> shown = new List<DockContent>();
-            foreach (TabControl area in mAreas.Values)
-            {
-                foreach (TabPage page in area.TabPages)
-                    shown.Add((DockContent)page.Tag);
-            }
-            foreach (DockContent content in shown)
-                content.Hide();
-            foreach (KeyValuePair<string, DockState> entry in entries)
-            {
-                IDockContent content = deserializeContent(entry.Key);
-                if (content != null)
-                    content.Show(this, entry.Value);
-            }
-        }
+			List<DockContent> shown = new List<DockContent>();
+			foreach (TabControl area in mAreas.Values)
+			{
+				foreach (TabPage page in area.TabPages)
+					shown.Add((DockContent)page.Tag);
+			}
+			foreach (DockContent content in shown)
+				content.Hide();
+			foreach (KeyValuePair<string, DockState> entry in entries)
+			{
+				IDockContent content = deserializeContent(entry.Key);
+				if (content != null)
+					content.Show(this, entry.Value);
+			}
+		}
 
-        #endregion //Layout persistence
-    }
+		#endregion //Layout persistence
+	}
 }

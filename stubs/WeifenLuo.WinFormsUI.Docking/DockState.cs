@@ -1,19 +1,19 @@
 // Stand-in for DockPanel Suite (WeifenLuo.WinFormsUI.Docking), which no registry here serves: where a content is docked.
 namespace WeifenLuo.WinFormsUI.Docking
 {
-    public enum DockState
-    {
-        Unknown,
-        Float,
-        DockTopAutoHide,
-        DockLeftAutoHide,
-        DockBottomAutoHide,
-        DockRightAutoHide,
-        Document,
-        DockTop,
-        DockLeft,
-        DockBottom,
-        DockRight,
-        Hidden
-    }
+	public enum DockState
+	{
+		Unknown,
+		Float,
+		DockTopAutoHide,
+		DockLeftAutoHide,
+		DockBottomAutoHide,
+		DockRightAutoHide,
+		Document,
+		DockTop,
+		DockLeft,
+		DockBottom,
+		DockRight,
+		Hidden
+	}
 }

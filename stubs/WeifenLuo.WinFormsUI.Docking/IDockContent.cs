@@ -2,10 +2,10 @@
 // and the callback that turns a saved persist string back into a content.
 namespace WeifenLuo.WinFormsUI.Docking
 {
-    public interface IDockContent
-    {
-        void Show(DockPanel dockPanel, DockState dockState);
-    }
+	public interface IDockContent
+	{
+		void Show(DockPanel dockPanel, DockState dockState);
+	}
 
-    public delegate IDockContent DeserializeDockContent(string persistString);
+	public delegate IDockContent DeserializeDockContent(string persistString);
 }

@@ -7,70 +7,70 @@ using Pridevex.ZWave.ZWaveHAL;
 
 namespace Pridevex.PCController.Actions
 {
-    public class LogFormActions : BaseAction
-    {
-        #region Variables
+	public class LogFormActions : BaseAction
+	{
+		#region Variables
 
-        private readonly List<string> mLines = new List<string>();
+		private readonly List<string> mLines = new List<string>();
 
-        #endregion //Variables
+		#endregion //Variables
 
-        public LogFormActions(ControllerManager controller)
-            : base(controller)
-        {
-        }
+		public LogFormActions(ControllerManager controller)
+			: base(controller)
+		{
+		}
 
-        #region Form Events
+		#region Form Events
 
-        public void OnFormLoad(object sender, EventArgs e)
-        {
-            ShowPendingLines();
-        }
+		public void OnFormLoad(object sender, EventArgs e)
+		{
+			ShowPendingLines();
+		}
 
-        public void OnFormClosing(object sender, FormClosingEventArgs e)
-        {
-            ControllerManager.MainForm.LogToolStripMenuItem.Checked = false;
-            ControllerManager.LogForm.Hide();
-            e.Cancel = true;
-        }
+		public void OnFormClosing(object sender, FormClosingEventArgs e)
+		{
+			ControllerManager.MainForm.LogToolStripMenuItem.Checked = false;
+			ControllerManager.LogForm.Hide();
+			e.Cancel = true;
+		}
 
-        #endregion //Form Events
+		#endregion //Form Events
 
-        #region LogManager Events
+		#region LogManager Events
 
-        public void OnMessageLogged(object sender, LogMessageEventArgs e)
-        {
-            lock (mLines)
-            {
-                mLines.Add(e.Time.ToString("HH:mm:ss.fff") + (e.IsFailure ? "  FAILED: " : "  ") + e.Message);
-            }
-            if (ControllerManager.LogForm != null && !ControllerManager.LogForm.IsDisposed && ControllerManager.LogForm.IsHandleCreated)
-            {
-                if (ControllerManager.LogForm.InvokeRequired)
-                    ControllerManager.LogForm.BeginInvoke(new MethodInvoker(ShowPendingLines));
-                else
-                    ShowPendingLines();
-            }
-        }
+		public void OnMessageLogged(object sender, LogMessageEventArgs e)
+		{
+			lock (mLines)
+			{
+				mLines.Add(e.Time.ToString("HH:mm:ss.fff") + (e.IsFailure ? "  FAILED: " : "  ") + e.Message);
+			}
+			if (ControllerManager.LogForm != null && !ControllerManager.LogForm.IsDisposed && ControllerManager.LogForm.IsHandleCreated)
+			{
+				if (ControllerManager.LogForm.InvokeRequired)
+					ControllerManager.LogForm.BeginInvoke(new MethodInvoker(ShowPendingLines));
+				else
+					ShowPendingLines();
+			}
+		}
 
-        /// <summary>
-        /// Appends the lines the list box does not show yet.
-        /// </summary>
-        private void ShowPendingLines()
-        {
-            ListBox listBox = ControllerManager.LogForm.vcLogListBox;
-            lock (mLines)
-            {
-                if (listBox.Items.Count >= mLines.Count)
-                    return;
-                listBox.BeginUpdate();
-                for (int i = listBox.Items.Count; i < mLines.Count; i++)
-                    listBox.Items.Add(mLines[i]);
-                listBox.EndUpdate();
-            }
-            listBox.TopIndex = listBox.Items.Count - 1;
-        }
+		/// <summary>
+		/// Appends the lines the list box does not show yet.
+		/// </summary>
+		private void ShowPendingLines()
+		{
+			ListBox listBox = ControllerManager.LogForm.vcLogListBox;
+			lock (mLines)
+			{
+				if (listBox.Items.Count >= mLines.Count)
+					return;
+				listBox.BeginUpdate();
+				for (int i = listBox.Items.Count; i < mLines.Count; i++)
+					listBox.Items.Add(mLines[i]);
+				listBox.EndUpdate();
+			}
+			listBox.TopIndex = listBox.Items.Count - 1;
+		}
 
-        #endregion //LogManager Events
-    }
+		#endregion //LogManager Events
+	}
 }

@@ -3,11 +3,11 @@ using Pridevex.PCController.Controllers;
 
 namespace Pridevex.PCController.Actions
 {
-    public class QueueActionsFormActions : BaseAction
-    {
-        public QueueActionsFormActions(ControllerManager controller)
-            : base(controller)
-        {
-        }
-    }
+	public class QueueActionsFormActions : BaseAction
+	{
+		public QueueActionsFormActions(ControllerManager controller)
+			: base(controller)
+		{
+		}
+	}
 }

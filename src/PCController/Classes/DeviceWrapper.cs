@@ -4,41 +4,41 @@ using Pridevex.ZWave.Devices;
 
 namespace Pridevex.PCController.Classes
 {
-    /// <summary>
-    /// An item of the Settings port list: a serial port and, once detected, the controller on it.
-    /// </summary>
-    public class DeviceWrapper
-    {
-        #region Variables
+	/// <summary>
+	/// An item of the Settings port list: a serial port and, once detected, the controller on it.
+	/// </summary>
+	public class DeviceWrapper
+	{
+		#region Variables
 
-        private readonly Win32PnPEntityClass mPort;
-        private readonly IController mController;
+		private readonly Win32PnPEntityClass mPort;
+		private readonly IController mController;
 
-        #endregion //Variables
+		#endregion //Variables
 
-        public DeviceWrapper(Win32PnPEntityClass port, IController controller)
-        {
-            mPort = port;
-            mController = controller;
-        }
+		public DeviceWrapper(Win32PnPEntityClass port, IController controller)
+		{
+			mPort = port;
+			mController = controller;
+		}
 
-        #region Properties
+		#region Properties
 
-        public string DeviceID
-        {
-            get { return mPort.DeviceID; }
-        }
+		public string DeviceID
+		{
+			get { return mPort.DeviceID; }
+		}
 
-        #endregion //Properties
+		#endregion //Properties
 
-        public override string ToString()
-        {
-            string text = mPort.DeviceID + " - " + mPort.Caption;
-            if (mController != null && mController.Version != null)
-            {
-                text += string.Format(" [{0} {1}, Home Id: {2}]", mController.Version.Library, mController.Version, Tools.GetHex(mController.HomeId));
-            }
-            return text;
-        }
-    }
+		public override string ToString()
+		{
+			string text = string.IsNullOrEmpty(mPort.Caption) ? mPort.DeviceID : mPort.Caption;
+			if (mController != null && mController.Version != null)
+			{
+				text += string.Format(" [{0} {1}, Home Id: {2}]", mController.Version.Library, mController.Version, Tools.GetHex(mController.HomeId));
+			}
+			return text;
+		}
+	}
 }

@@ -4,45 +4,45 @@ using Pridevex.Framework;
 
 namespace Pridevex.PCController.Models.DataClassesForCommunication
 {
-    /// <summary>
-    /// Keeps a byte array per port in one settings string: "port=hex;port=hex".
-    /// </summary>
-    public static class StoragePerPort
-    {
-        private const char EntrySeparator = ';';
-        private const char ValueSeparator = '=';
+	/// <summary>
+	/// Keeps a byte array per port in one settings string: "port=hex;port=hex".
+	/// </summary>
+	public static class StoragePerPort
+	{
+		private const char EntrySeparator = ';';
+		private const char ValueSeparator = '=';
 
-        /// <summary>
-        /// Sets data to the array stored for the port; false (data unchanged) when the store holds none.
-        /// </summary>
-        public static bool GetData(string store, string port, ref byte[] data)
-        {
-            foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                int index = entry.IndexOf(ValueSeparator);
-                if (index > 0 && entry.Substring(0, index) == port)
-                {
-                    data = Tools.FromHexString(entry.Substring(index + 1));
-                    return true;
-                }
-            }
-            return false;
-        }
+		/// <summary>
+		/// Sets data to the array stored for the port; false (data unchanged) when the store holds none.
+		/// </summary>
+		public static bool GetData(string store, string port, ref byte[] data)
+		{
+			foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				int index = entry.IndexOf(ValueSeparator);
+				if (index > 0 && entry.Substring(0, index) == port)
+				{
+					data = Tools.FromHexString(entry.Substring(index + 1));
+					return true;
+				}
+			}
+			return false;
+		}
 
-        /// <summary>
-        /// Returns the store with the port's array replaced by data.
-        /// </summary>
-        public static string StoreData(string store, string port, byte[] data)
-        {
-            StringBuilder result = new StringBuilder();
-            foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                int index = entry.IndexOf(ValueSeparator);
-                if (index > 0 && entry.Substring(0, index) != port)
-                    result.Append(entry).Append(EntrySeparator);
-            }
-            result.Append(port).Append(ValueSeparator).Append(BitConverter.ToString(data).Replace("-", "")).Append(EntrySeparator);
-            return result.ToString();
-        }
-    }
+		/// <summary>
+		/// Returns the store with the port's array replaced by data.
+		/// </summary>
+		public static string StoreData(string store, string port, byte[] data)
+		{
+			StringBuilder result = new StringBuilder();
+			foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				int index = entry.IndexOf(ValueSeparator);
+				if (index > 0 && entry.Substring(0, index) != port)
+					result.Append(entry).Append(EntrySeparator);
+			}
+			result.Append(port).Append(ValueSeparator).Append(BitConverter.ToString(data).Replace("-", "")).Append(EntrySeparator);
+			return result.ToString();
+		}
+	}
 }

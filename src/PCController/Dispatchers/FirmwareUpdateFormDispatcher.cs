@@ -7,52 +7,52 @@ using Pridevex.PCController.UI;
 
 namespace Pridevex.PCController.Dispatchers
 {
-    public class FirmwareUpdateFormDispatcher : IViewDispatcher
-    {
-        private ActionCollection mActions;
+	public class FirmwareUpdateFormDispatcher : IViewDispatcher
+	{
+		private ActionCollection mActions;
 
-        #region IViewDispatcher Members
+		#region IViewDispatcher Members
 
-        public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
-        {
-            FirmwareUpdateForm form = (FirmwareUpdateForm)view;
-            mActions = actions;
+		public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
+		{
+			FirmwareUpdateForm form = (FirmwareUpdateForm)view;
+			mActions = actions;
 
-            form.Load += new EventHandler(actions.FirmwareUpdateFormActions.OnFormLoad);
-            form.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
+			form.Load += new EventHandler(actions.FirmwareUpdateFormActions.OnFormLoad);
+			form.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
 
-            form.GetButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnGetButtonClick);
-            form.BrowseButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnBrowseButtonClick);
-            form.UpdateButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnUpdateButtonClick);
-            form.FwuCancelButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
-            form.UpdateTimer.Tick += new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
-            form.FirmwareTargetsListBox.SelectedIndexChanged += new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
-            form.AddNodeButton.Click += new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
-        }
+			form.GetButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnGetButtonClick);
+			form.BrowseButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnBrowseButtonClick);
+			form.UpdateButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnUpdateButtonClick);
+			form.FwuCancelButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
+			form.UpdateTimer.Tick += new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
+			form.FirmwareTargetsListBox.SelectedIndexChanged += new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
+			form.AddNodeButton.Click += new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
+		}
 
-        public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
-        {
-            FirmwareUpdateForm form = (FirmwareUpdateForm)view;
+		public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
+		{
+			FirmwareUpdateForm form = (FirmwareUpdateForm)view;
 
-            form.Load -= new EventHandler(actions.FirmwareUpdateFormActions.OnFormLoad);
-            form.FormClosing -= new FormClosingEventHandler(this.OnFormClosing);
+			form.Load -= new EventHandler(actions.FirmwareUpdateFormActions.OnFormLoad);
+			form.FormClosing -= new FormClosingEventHandler(this.OnFormClosing);
 
-            form.GetButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnGetButtonClick);
-            form.BrowseButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnBrowseButtonClick);
-            form.UpdateButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnUpdateButtonClick);
-            form.FwuCancelButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
-            form.UpdateTimer.Tick -= new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
-            form.FirmwareTargetsListBox.SelectedIndexChanged -= new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
-            form.AddNodeButton.Click -= new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
-        }
+			form.GetButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnGetButtonClick);
+			form.BrowseButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnBrowseButtonClick);
+			form.UpdateButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnUpdateButtonClick);
+			form.FwuCancelButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
+			form.UpdateTimer.Tick -= new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
+			form.FirmwareTargetsListBox.SelectedIndexChanged -= new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
+			form.AddNodeButton.Click -= new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
+		}
 
-        #endregion
+		#endregion
 
-        private void OnFormClosing(object sender, FormClosingEventArgs e)
-        {
-            mActions.ControllerManager.MainForm.FirmwareUpdateToolStripMenuItem.Checked = false;
-            ((FirmwareUpdateForm)sender).Hide();
-            e.Cancel = true;
-        }
-    }
+		private void OnFormClosing(object sender, FormClosingEventArgs e)
+		{
+			mActions.ControllerManager.MainForm.FirmwareUpdateToolStripMenuItem.Checked = false;
+			((FirmwareUpdateForm)sender).Hide();
+			e.Cancel = true;
+		}
+	}
 }

@@ -7,29 +7,29 @@ using Pridevex.PCController.UI;
 
 namespace Pridevex.PCController.Dispatchers
 {
-    /// <summary>
-    /// Dispatcher for LogForm
-    /// </summary>
-    public class LogFormDispatcher : IViewDispatcher
-    {
-        #region Init and clear dispatcher events
+	/// <summary>
+	/// Dispatcher for LogForm
+	/// </summary>
+	public class LogFormDispatcher : IViewDispatcher
+	{
+		#region Init and clear dispatcher events
 
-        public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
-        {
-            LogForm logForm = (LogForm)view;
+		public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
+		{
+			LogForm logForm = (LogForm)view;
 
-            logForm.Load += new EventHandler(actions.LogFormActions.OnFormLoad);
-            logForm.FormClosing += new FormClosingEventHandler(actions.LogFormActions.OnFormClosing);
-        }
+			logForm.Load += new EventHandler(actions.LogFormActions.OnFormLoad);
+			logForm.FormClosing += new FormClosingEventHandler(actions.LogFormActions.OnFormClosing);
+		}
 
-        public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
-        {
-            LogForm logForm = (LogForm)view;
+		public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
+		{
+			LogForm logForm = (LogForm)view;
 
-            logForm.Load -= new EventHandler(actions.LogFormActions.OnFormLoad);
-            logForm.FormClosing -= new FormClosingEventHandler(actions.LogFormActions.OnFormClosing);
-        }
+			logForm.Load -= new EventHandler(actions.LogFormActions.OnFormLoad);
+			logForm.FormClosing -= new FormClosingEventHandler(actions.LogFormActions.OnFormClosing);
+		}
 
-        #endregion
-    }
+		#endregion
+	}
 }

@@ -4,58 +4,58 @@ using Pridevex.ZWave.ZWaveHAL.Actions;
 
 namespace Pridevex.PCController.Models
 {
-    /// <summary>
-    /// An association group of the current associative device and the ids of the nodes in it.
-    /// </summary>
-    public class AssociativeGroup : IAssociativeGroup
-    {
-        #region Variables
+	/// <summary>
+	/// An association group of the current associative device and the ids of the nodes in it.
+	/// </summary>
+	public class AssociativeGroup : IAssociativeGroup
+	{
+		#region Variables
 
-        private byte mGroupId;
-        private ObservableCollection<byte> mDeviceIds = new ObservableCollection<byte>();
-        private CurrencyManager mDeviceIdsCurrencyManager;
+		private byte mGroupId;
+		private ObservableCollection<byte> mDeviceIds = new ObservableCollection<byte>();
+		private CurrencyManager mDeviceIdsCurrencyManager;
 
-        #endregion //Variables
+		#endregion //Variables
 
-        #region Constructors
+		#region Constructors
 
-        public AssociativeGroup()
-        {
-            mDeviceIdsCurrencyManager = (CurrencyManager)new BindingContext()[mDeviceIds];
-        }
+		public AssociativeGroup()
+		{
+			mDeviceIdsCurrencyManager = (CurrencyManager)new BindingContext()[mDeviceIds];
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region Properties
+		#region Properties
 
-        public byte GroupId
-        {
-            get { return mGroupId; }
-            set { mGroupId = value; }
-        }
+		public byte GroupId
+		{
+			get { return mGroupId; }
+			set { mGroupId = value; }
+		}
 
-        public ObservableCollection<byte> DeviceIds
-        {
-            get { return mDeviceIds; }
-        }
+		public ObservableCollection<byte> DeviceIds
+		{
+			get { return mDeviceIds; }
+		}
 
-        public CurrencyManager DeviceIdsCurrencyManager
-        {
-            get { return mDeviceIdsCurrencyManager; }
-        }
+		public CurrencyManager DeviceIdsCurrencyManager
+		{
+			get { return mDeviceIdsCurrencyManager; }
+		}
 
-        public byte CurrentDeviceId
-        {
-            get
-            {
-                if (mDeviceIdsCurrencyManager.Position > -1 && mDeviceIdsCurrencyManager.Position < mDeviceIds.Count)
-                {
-                    return mDeviceIds[mDeviceIdsCurrencyManager.Position];
-                }
-                return 0;
-            }
-        }
+		public byte CurrentDeviceId
+		{
+			get
+			{
+				if (mDeviceIdsCurrencyManager.Position > -1 && mDeviceIdsCurrencyManager.Position < mDeviceIds.Count)
+				{
+					return mDeviceIds[mDeviceIdsCurrencyManager.Position];
+				}
+				return 0;
+			}
+		}
 
-        #endregion //Properties
-    }
+		#endregion //Properties
+	}
 }

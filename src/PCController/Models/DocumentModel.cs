@@ -5,149 +5,156 @@ using Pridevex.ZWave.Devices;
 
 namespace Pridevex.PCController.Models
 {
-    /// <summary>
-    /// The data the views show: the connected controller, its nodes, associations and routes.
-    /// </summary>
-    public class DocumentModel
-    {
-        #region Variables
+	/// <summary>
+	/// The data the views show: the connected controller, its nodes, associations and routes.
+	/// </summary>
+	public class DocumentModel
+	{
+		#region Variables
 
-        public byte[] ExternalCommandClassesStorage;
+		public byte[] ExternalCommandClassesStorage;
 
-        private IController mController;
-        private readonly BindingContext mBindingContext = new BindingContext();
-        private readonly ObservableCollection<IDeviceInfo> mDevices = new ObservableCollection<IDeviceInfo>();
-        private readonly ObservableCollection<IDeviceInfo> mPollDevices = new ObservableCollection<IDeviceInfo>();
-        private readonly ObservableCollection<IDeviceInfo> mAssociativeDevices = new ObservableCollection<IDeviceInfo>();
-        private readonly ObservableCollection<AssociativeGroup> mAssociativeGroups = new ObservableCollection<AssociativeGroup>();
-        private readonly RoutesCollection mRoutesCollection = new RoutesCollection();
+		private IController mController;
+		private readonly BindingContext mBindingContext = new BindingContext();
+		private readonly ObservableCollection<IDeviceInfo> mDevices = new ObservableCollection<IDeviceInfo>();
+		private readonly ObservableCollection<IDeviceInfo> mPollDevices = new ObservableCollection<IDeviceInfo>();
+		private readonly ObservableCollection<IDeviceInfo> mAssociativeDevices = new ObservableCollection<IDeviceInfo>();
+		private readonly ObservableCollection<AssociativeGroup> mAssociativeGroups = new ObservableCollection<AssociativeGroup>();
+		private readonly RoutesCollection mRoutesCollection = new RoutesCollection();
 
-        #endregion //Variables
+		#endregion //Variables
 
-        #region Events
+		#region Events
 
-        public event EventHandler<EventArgs> DocumentModelStateChanged;
-        public event EventHandler ControllerChanged;
+		public event EventHandler<EventArgs> DocumentModelStateChanged;
+		public event EventHandler ControllerChanged;
 
-        #endregion //Events
+		#endregion //Events
 
-        #region Properties
+		public DocumentModel()
+		{
+			// the Setup Route view enables Assign / Delete from the selected routes
+			mRoutesCollection.SelectedSourceRouteChanged += delegate { SetDocumentModelStateChanged(); };
+			mRoutesCollection.SelectedDestinationRouteChanged += delegate { SetDocumentModelStateChanged(); };
+		}
 
-        public IController Controller
-        {
-            get { return mController; }
-            set
-            {
-                mController = value;
-                if (ControllerChanged != null)
-                    ControllerChanged(this, EventArgs.Empty);
-            }
-        }
+		#region Properties
 
-        /// <summary>
-        /// The binding context of the grids and lists bound to the collections below: their current rows are the current items here.
-        /// </summary>
-        public BindingContext BindingContext
-        {
-            get { return mBindingContext; }
-        }
+		public IController Controller
+		{
+			get { return mController; }
+			set
+			{
+				mController = value;
+				if (ControllerChanged != null)
+					ControllerChanged(this, EventArgs.Empty);
+			}
+		}
 
-        public ObservableCollection<IDeviceInfo> Devices
-        {
-            get { return mDevices; }
-        }
+		/// <summary>
+		/// The binding context of the grids and lists bound to the collections below: their current rows are the current items here.
+		/// </summary>
+		public BindingContext BindingContext
+		{
+			get { return mBindingContext; }
+		}
 
-        public ObservableCollection<IDeviceInfo> PollDevices
-        {
-            get { return mPollDevices; }
-        }
+		public ObservableCollection<IDeviceInfo> Devices
+		{
+			get { return mDevices; }
+		}
 
-        public ObservableCollection<IDeviceInfo> AssociativeDevices
-        {
-            get { return mAssociativeDevices; }
-        }
+		public ObservableCollection<IDeviceInfo> PollDevices
+		{
+			get { return mPollDevices; }
+		}
 
-        public ObservableCollection<AssociativeGroup> AssociativeGroups
-        {
-            get { return mAssociativeGroups; }
-        }
+		public ObservableCollection<IDeviceInfo> AssociativeDevices
+		{
+			get { return mAssociativeDevices; }
+		}
 
-        public RoutesCollection RoutesCollection
-        {
-            get { return mRoutesCollection; }
-        }
+		public ObservableCollection<AssociativeGroup> AssociativeGroups
+		{
+			get { return mAssociativeGroups; }
+		}
 
-        public CurrencyManager DevicesCurrencyManager
-        {
-            get { return (CurrencyManager)mBindingContext[mDevices]; }
-        }
+		public RoutesCollection RoutesCollection
+		{
+			get { return mRoutesCollection; }
+		}
 
-        public IDeviceInfo CurrentDevice
-        {
-            get { return (IDeviceInfo)CurrentOf(mDevices); }
-        }
+		public CurrencyManager DevicesCurrencyManager
+		{
+			get { return (CurrencyManager)mBindingContext[mDevices]; }
+		}
 
-        public IDeviceInfo CurrentAssociativeDevice
-        {
-            get { return (IDeviceInfo)CurrentOf(mAssociativeDevices); }
-        }
+		public IDeviceInfo CurrentDevice
+		{
+			get { return (IDeviceInfo)CurrentOf(mDevices); }
+		}
 
-        public AssociativeGroup CurrentAssociativeGroup
-        {
-            get { return (AssociativeGroup)CurrentOf(mAssociativeGroups); }
-        }
+		public IDeviceInfo CurrentAssociativeDevice
+		{
+			get { return (IDeviceInfo)CurrentOf(mAssociativeDevices); }
+		}
 
-        #endregion //Properties
+		public AssociativeGroup CurrentAssociativeGroup
+		{
+			get { return (AssociativeGroup)CurrentOf(mAssociativeGroups); }
+		}
 
-        #region Methods
+		#endregion //Properties
 
-        private object CurrentOf(object list)
-        {
-            CurrencyManager manager = (CurrencyManager)mBindingContext[list];
-            return manager.Position > -1 && manager.Position < manager.Count ? manager.Current : null;
-        }
+		#region Methods
 
-        public void AddDevice(IDeviceInfo device)
-        {
-            mDevices.Add(device);
-        }
+		private object CurrentOf(object list)
+		{
+			CurrencyManager manager = (CurrencyManager)mBindingContext[list];
+			return manager.Position > -1 && manager.Position < manager.Count ? manager.Current : null;
+		}
 
-        public void RemoveDevice(byte id)
-        {
-            RemoveById(mDevices, id);
-        }
+		public void AddDevice(IDeviceInfo device)
+		{
+			mDevices.Add(device);
+		}
 
-        public void RemoveAssociativeDevice(byte id)
-        {
-            RemoveById(mAssociativeDevices, id);
-        }
+		public void RemoveDevice(byte id)
+		{
+			RemoveById(mDevices, id);
+		}
 
-        private static void RemoveById(ObservableCollection<IDeviceInfo> devices, byte id)
-        {
-            for (int i = devices.Count - 1; i >= 0; i--)
-            {
-                if (devices[i].Id == id)
-                    devices.RemoveAt(i);
-            }
-        }
+		public void RemoveAssociativeDevice(byte id)
+		{
+			RemoveById(mAssociativeDevices, id);
+		}
 
-        public AssociativeGroup CreateAssociativeGroup()
-        {
-            return new AssociativeGroup();
-        }
+		private static void RemoveById(ObservableCollection<IDeviceInfo> devices, byte id)
+		{
+			for (int i = devices.Count - 1; i >= 0; i--)
+			{
+				if (devices[i].Id == id)
+					devices.RemoveAt(i);
+			}
+		}
 
-        public void SetUpController(IController controller)
-        {
-            Controller = controller;
-            SetDocumentModelStateChanged();
-        }
+		public AssociativeGroup CreateAssociativeGroup()
+		{
+			return new AssociativeGroup();
+		}
 
-        public void SetDocumentModelStateChanged()
-        {
-            if (DocumentModelStateChanged != null)
-                DocumentModelStateChanged(this, EventArgs.Empty);
-        }
+		public void SetUpController(IController controller)
+		{
+			Controller = controller;
+			SetDocumentModelStateChanged();
+		}
 
-        #endregion //Methods
-    }
+		public void SetDocumentModelStateChanged()
+		{
+			if (DocumentModelStateChanged != null)
+				DocumentModelStateChanged(this, EventArgs.Empty);
+		}
+
+		#endregion //Methods
+	}
 }

@@ -2,26 +2,26 @@ using Pridevex.ZWave.Devices;
 
 namespace Pridevex.PCController.Models
 {
-    public class RouteItem
-    {
-        #region Variables
+	public class RouteItem
+	{
+		#region Variables
 
-        private IDeviceInfo mDevice;
+		private IDeviceInfo mDevice;
 
-        #endregion //Variables
+		#endregion //Variables
 
-        public RouteItem(IDeviceInfo device)
-        {
-            mDevice = device;
-        }
+		public RouteItem(IDeviceInfo device)
+		{
+			mDevice = device;
+		}
 
-        #region Properties
+		#region Properties
 
-        public IDeviceInfo Device
-        {
-            get { return this.mDevice; }
-        }
+		public IDeviceInfo Device
+		{
+			get { return this.mDevice; }
+		}
 
-        #endregion //Properties
-    }
+		#endregion //Properties
+	}
 }

@@ -9,375 +9,375 @@
 //------------------------------------------------------------------------------
 
 namespace Pridevex.PCController.Properties {
-    
-    
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
-        
-        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
-        
-        public static Settings Default {
-            get {
-                return defaultInstance;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string LastUsedDevice {
-            get {
-                return ((string)(this["LastUsedDevice"]));
-            }
-            set {
-                this["LastUsedDevice"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string CommandClassesStore {
-            get {
-                return ((string)(this["CommandClassesStore"]));
-            }
-            set {
-                this["CommandClassesStore"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1000")]
-        public int DelayToggleBasicGet {
-            get {
-                return ((int)(this["DelayToggleBasicGet"]));
-            }
-            set {
-                this["DelayToggleBasicGet"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1")]
-        public byte ControllerDeviceId {
-            get {
-                return ((byte)(this["ControllerDeviceId"]));
-            }
-            set {
-                this["ControllerDeviceId"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string UserLayout {
-            get {
-                return ((string)(this["UserLayout"]));
-            }
-            set {
-                this["UserLayout"] = value;
-            }
-        }
-        
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("<DockPanel FormatVersion=\"1.0\"><Content PersistString=\"Pridevex.PCController.UI.NodeForm\" DockState=\"Document\" /><Content PersistString=\"Pridevex.PCController.UI.ControllerForm\" DockState=\"DockRight\" /><Content PersistString=\"Pridevex.PCController.UI.LogForm\" DockState=\"DockBottom\" /></DockPanel>")]
-        public string DefaultLayout {
-            get {
-                return ((string)(this["DefaultLayout"]));
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("700")]
-        public int FormHeight {
-            get {
-                return ((int)(this["FormHeight"]));
-            }
-            set {
-                this["FormHeight"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1000")]
-        public int FormWidth {
-            get {
-                return ((int)(this["FormWidth"]));
-            }
-            set {
-                this["FormWidth"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Normal")]
-        public global::System.Windows.Forms.FormWindowState FormState {
-            get {
-                return ((global::System.Windows.Forms.FormWindowState)(this["FormState"]));
-            }
-            set {
-                this["FormState"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Plum")]
-        public global::System.Drawing.Color GenericTypeAvControlPoint_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeAvControlPoint_NodeColor"]));
-            }
-            set {
-                this["GenericTypeAvControlPoint_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Orange")]
-        public global::System.Drawing.Color GenericTypeEntryControl_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeEntryControl_NodeColor"]));
-            }
-            set {
-                this["GenericTypeEntryControl_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("DodgerBlue")]
-        public global::System.Drawing.Color GenericTypeGenericController_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeGenericController_NodeColor"]));
-            }
-            set {
-                this["GenericTypeGenericController_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Gold")]
-        public global::System.Drawing.Color GenericTypeMeter_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeMeter_NodeColor"]));
-            }
-            set {
-                this["GenericTypeMeter_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Khaki")]
-        public global::System.Drawing.Color GenericTypeMeterPulse_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeMeterPulse_NodeColor"]));
-            }
-            set {
-                this["GenericTypeMeterPulse_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("DarkGray")]
-        public global::System.Drawing.Color GenericTypeNonInteroperable_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeNonInteroperable_NodeColor"]));
-            }
-            set {
-                this["GenericTypeNonInteroperable_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("MediumPurple")]
-        public global::System.Drawing.Color GenericTypeRepeaterSlave_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeRepeaterSlave_NodeColor"]));
-            }
-            set {
-                this["GenericTypeRepeaterSlave_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Silver")]
-        public global::System.Drawing.Color GenericTypeSemiInteroperable_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSemiInteroperable_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSemiInteroperable_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Red")]
-        public global::System.Drawing.Color GenericTypeSensorAlarm_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSensorAlarm_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSensorAlarm_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("LightSalmon")]
-        public global::System.Drawing.Color GenericTypeSensorBinary_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSensorBinary_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSensorBinary_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Coral")]
-        public global::System.Drawing.Color GenericTypeSensorMultilevel_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSensorMultilevel_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSensorMultilevel_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("RoyalBlue")]
-        public global::System.Drawing.Color GenericTypeStaticController_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeStaticController_NodeColor"]));
-            }
-            set {
-                this["GenericTypeStaticController_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("LimeGreen")]
-        public global::System.Drawing.Color GenericTypeSwitchBinary_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSwitchBinary_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSwitchBinary_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("MediumSeaGreen")]
-        public global::System.Drawing.Color GenericTypeSwitchMultilevel_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSwitchMultilevel_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSwitchMultilevel_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("YellowGreen")]
-        public global::System.Drawing.Color GenericTypeSwitchRemote_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSwitchRemote_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSwitchRemote_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Aquamarine")]
-        public global::System.Drawing.Color GenericTypeSwitchToggle_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeSwitchToggle_NodeColor"]));
-            }
-            set {
-                this["GenericTypeSwitchToggle_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Tomato")]
-        public global::System.Drawing.Color GenericTypeThermostat_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeThermostat_NodeColor"]));
-            }
-            set {
-                this["GenericTypeThermostat_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("SandyBrown")]
-        public global::System.Drawing.Color GenericTypeWindowCovering_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeWindowCovering_NodeColor"]));
-            }
-            set {
-                this["GenericTypeWindowCovering_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("SteelBlue")]
-        public global::System.Drawing.Color GenericTypeZipGateway_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeZipGateway_NodeColor"]));
-            }
-            set {
-                this["GenericTypeZipGateway_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("LightSkyBlue")]
-        public global::System.Drawing.Color GenericTypeZipNode_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["GenericTypeZipNode_NodeColor"]));
-            }
-            set {
-                this["GenericTypeZipNode_NodeColor"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("White")]
-        public global::System.Drawing.Color Unknown_NodeColor {
-            get {
-                return ((global::System.Drawing.Color)(this["Unknown_NodeColor"]));
-            }
-            set {
-                this["Unknown_NodeColor"] = value;
-            }
-        }
-    }
+	
+	
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
+	internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+		
+		private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+		
+		public static Settings Default {
+			get {
+				return defaultInstance;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("")]
+		public string LastUsedDevice {
+			get {
+				return ((string)(this["LastUsedDevice"]));
+			}
+			set {
+				this["LastUsedDevice"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("")]
+		public string CommandClassesStore {
+			get {
+				return ((string)(this["CommandClassesStore"]));
+			}
+			set {
+				this["CommandClassesStore"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("1000")]
+		public int DelayToggleBasicGet {
+			get {
+				return ((int)(this["DelayToggleBasicGet"]));
+			}
+			set {
+				this["DelayToggleBasicGet"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("1")]
+		public byte ControllerDeviceId {
+			get {
+				return ((byte)(this["ControllerDeviceId"]));
+			}
+			set {
+				this["ControllerDeviceId"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("")]
+		public string UserLayout {
+			get {
+				return ((string)(this["UserLayout"]));
+			}
+			set {
+				this["UserLayout"] = value;
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("<DockPanel FormatVersion=\"1.0\"><Content PersistString=\"Pridevex.PCController.UI.NodeForm\" DockState=\"Document\" /><Content PersistString=\"Pridevex.PCController.UI.ControllerForm\" DockState=\"DockRight\" /><Content PersistString=\"Pridevex.PCController.UI.LogForm\" DockState=\"DockBottom\" /></DockPanel>")]
+		public string DefaultLayout {
+			get {
+				return ((string)(this["DefaultLayout"]));
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("700")]
+		public int FormHeight {
+			get {
+				return ((int)(this["FormHeight"]));
+			}
+			set {
+				this["FormHeight"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("1000")]
+		public int FormWidth {
+			get {
+				return ((int)(this["FormWidth"]));
+			}
+			set {
+				this["FormWidth"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Normal")]
+		public global::System.Windows.Forms.FormWindowState FormState {
+			get {
+				return ((global::System.Windows.Forms.FormWindowState)(this["FormState"]));
+			}
+			set {
+				this["FormState"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Plum")]
+		public global::System.Drawing.Color GenericTypeAvControlPoint_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeAvControlPoint_NodeColor"]));
+			}
+			set {
+				this["GenericTypeAvControlPoint_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Orange")]
+		public global::System.Drawing.Color GenericTypeEntryControl_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeEntryControl_NodeColor"]));
+			}
+			set {
+				this["GenericTypeEntryControl_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("DodgerBlue")]
+		public global::System.Drawing.Color GenericTypeGenericController_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeGenericController_NodeColor"]));
+			}
+			set {
+				this["GenericTypeGenericController_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Gold")]
+		public global::System.Drawing.Color GenericTypeMeter_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeMeter_NodeColor"]));
+			}
+			set {
+				this["GenericTypeMeter_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Khaki")]
+		public global::System.Drawing.Color GenericTypeMeterPulse_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeMeterPulse_NodeColor"]));
+			}
+			set {
+				this["GenericTypeMeterPulse_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("DarkGray")]
+		public global::System.Drawing.Color GenericTypeNonInteroperable_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeNonInteroperable_NodeColor"]));
+			}
+			set {
+				this["GenericTypeNonInteroperable_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("MediumPurple")]
+		public global::System.Drawing.Color GenericTypeRepeaterSlave_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeRepeaterSlave_NodeColor"]));
+			}
+			set {
+				this["GenericTypeRepeaterSlave_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Silver")]
+		public global::System.Drawing.Color GenericTypeSemiInteroperable_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSemiInteroperable_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSemiInteroperable_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Red")]
+		public global::System.Drawing.Color GenericTypeSensorAlarm_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSensorAlarm_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSensorAlarm_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("LightSalmon")]
+		public global::System.Drawing.Color GenericTypeSensorBinary_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSensorBinary_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSensorBinary_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Coral")]
+		public global::System.Drawing.Color GenericTypeSensorMultilevel_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSensorMultilevel_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSensorMultilevel_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("RoyalBlue")]
+		public global::System.Drawing.Color GenericTypeStaticController_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeStaticController_NodeColor"]));
+			}
+			set {
+				this["GenericTypeStaticController_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("LimeGreen")]
+		public global::System.Drawing.Color GenericTypeSwitchBinary_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSwitchBinary_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSwitchBinary_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("MediumSeaGreen")]
+		public global::System.Drawing.Color GenericTypeSwitchMultilevel_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSwitchMultilevel_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSwitchMultilevel_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("YellowGreen")]
+		public global::System.Drawing.Color GenericTypeSwitchRemote_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSwitchRemote_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSwitchRemote_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Aquamarine")]
+		public global::System.Drawing.Color GenericTypeSwitchToggle_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeSwitchToggle_NodeColor"]));
+			}
+			set {
+				this["GenericTypeSwitchToggle_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("Tomato")]
+		public global::System.Drawing.Color GenericTypeThermostat_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeThermostat_NodeColor"]));
+			}
+			set {
+				this["GenericTypeThermostat_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("SandyBrown")]
+		public global::System.Drawing.Color GenericTypeWindowCovering_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeWindowCovering_NodeColor"]));
+			}
+			set {
+				this["GenericTypeWindowCovering_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("SteelBlue")]
+		public global::System.Drawing.Color GenericTypeZipGateway_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeZipGateway_NodeColor"]));
+			}
+			set {
+				this["GenericTypeZipGateway_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("LightSkyBlue")]
+		public global::System.Drawing.Color GenericTypeZipNode_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["GenericTypeZipNode_NodeColor"]));
+			}
+			set {
+				this["GenericTypeZipNode_NodeColor"] = value;
+			}
+		}
+		
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("White")]
+		public global::System.Drawing.Color Unknown_NodeColor {
+			get {
+				return ((global::System.Drawing.Color)(this["Unknown_NodeColor"]));
+			}
+			set {
+				this["Unknown_NodeColor"] = value;
+			}
+		}
+	}
 }

@@ -3,37 +3,37 @@ using System.Windows.Forms;
 
 namespace Pridevex.PCController.UI
 {
-    /// <summary>
-    /// Help > About: product name and version.
-    /// </summary>
-    public partial class AboutBox : Form
-    {
-        #region Constructors
+	/// <summary>
+	/// Help > About: product name and version.
+	/// </summary>
+	public partial class AboutBox : Form
+	{
+		#region Constructors
 
-        public AboutBox()
-        {
-            InitializeComponent();
-            Assembly assembly = typeof(AboutBox).Assembly;
-            string productName = ((AssemblyProductAttribute)assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
-            this.productNameLabel.Text = productName;
-            this.versionLabel.Text = "Version " + assembly.GetName().Version;
-            this.Text = "About " + productName;
-        }
+		public AboutBox()
+		{
+			InitializeComponent();
+			Assembly assembly = typeof(AboutBox).Assembly;
+			string productName = ((AssemblyProductAttribute)assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
+			this.productNameLabel.Text = productName;
+			this.versionLabel.Text = "Version " + assembly.GetName().Version;
+			this.Text = "About " + productName;
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region View accessors
+		#region View accessors
 
-        public Label vcProductNameLabel
-        {
-            get { return this.productNameLabel; }
-        }
+		public Label vcProductNameLabel
+		{
+			get { return this.productNameLabel; }
+		}
 
-        public Label vcVersionLabel
-        {
-            get { return this.versionLabel; }
-        }
+		public Label vcVersionLabel
+		{
+			get { return this.versionLabel; }
+		}
 
-        #endregion //View accessors
-    }
+		#endregion //View accessors
+	}
 }

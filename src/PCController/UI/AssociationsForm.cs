@@ -4,48 +4,48 @@ using Pridevex.PCController.Classes;
 
 namespace Pridevex.PCController.UI
 {
-    /// <summary>
-    /// The Associations view: the groups of the associative devices and their members.
-    /// </summary>
-    public partial class AssociationsForm : DockableView
-    {
-        #region Constructors
+	/// <summary>
+	/// The Associations view: the groups of the associative devices and their members.
+	/// </summary>
+	public partial class AssociationsForm : DockableView
+	{
+		#region Constructors
 
-        public AssociationsForm()
-        {
-            this.DoubleBuffered = true;
-            InitializeComponent();
-        }
+		public AssociationsForm()
+		{
+			this.DoubleBuffered = true;
+			InitializeComponent();
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region View Controls
+		#region View Controls
 
-        public DataGridView vcSourceListView
-        {
-            get { return this.associationGridViewControl.nodesGridView; }
-        }
+		public DataGridView vcSourceListView
+		{
+			get { return this.associationGridViewControl.nodesGridView; }
+		}
 
-        public TreeView2D vcGroupsTreeView
-        {
-            get { return this.associationGridViewControl.groupTreeView; }
-        }
+		public TreeView2D vcGroupsTreeView
+		{
+			get { return this.associationGridViewControl.groupTreeView; }
+		}
 
-        public ToolStripButton vcCreateToolStripButton
-        {
-            get { return this.createToolStripButton; }
-        }
+		public ToolStripButton vcCreateToolStripButton
+		{
+			get { return this.createToolStripButton; }
+		}
 
-        public ToolStripButton vcRemoveToolStripButton
-        {
-            get { return this.removeToolStripButton; }
-        }
+		public ToolStripButton vcRemoveToolStripButton
+		{
+			get { return this.removeToolStripButton; }
+		}
 
-        public CheckBox vcAssignCheckBox
-        {
-            get { return this.assignCheckBox; }
-        }
+		public CheckBox vcAssignCheckBox
+		{
+			get { return this.assignCheckBox; }
+		}
 
-        #endregion
-    }
+		#endregion
+	}
 }

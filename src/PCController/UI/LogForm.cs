@@ -3,27 +3,27 @@ using Pridevex.PCController.Classes;
 
 namespace Pridevex.PCController.UI
 {
-    /// <summary>
-    /// Log view: the messages of the LogManager.
-    /// </summary>
-    public partial class LogForm : DockableView
-    {
-        #region Constructors
+	/// <summary>
+	/// Log view: the messages of the LogManager.
+	/// </summary>
+	public partial class LogForm : DockableView
+	{
+		#region Constructors
 
-        public LogForm()
-        {
-            InitializeComponent();
-        }
+		public LogForm()
+		{
+			InitializeComponent();
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region View accessors
+		#region View accessors
 
-        public ListBox vcLogListBox
-        {
-            get { return this.logListBox; }
-        }
+		public ListBox vcLogListBox
+		{
+			get { return this.logListBox; }
+		}
 
-        #endregion //View accessors
-    }
+		#endregion //View accessors
+	}
 }

@@ -2,35 +2,35 @@ using System.Windows.Forms;
 
 namespace Pridevex.PCController.UI
 {
-    /// <summary>
-    /// Small modal window shown while ControllerManager.DoAction runs an action.
-    /// </summary>
-    public partial class ProgressForm : Form
-    {
-        #region Constructors
+	/// <summary>
+	/// Small modal window shown while ControllerManager.DoAction runs an action.
+	/// </summary>
+	public partial class ProgressForm : Form
+	{
+		#region Constructors
 
-        public ProgressForm(string message, bool isCancelable)
-        {
-            InitializeComponent();
-            this.messageLabel.Text = message;
-            this.cancelButton.Visible = isCancelable;
-            this.cancelButton.Click += delegate { this.cancelButton.Enabled = false; };
-        }
+		public ProgressForm(string message, bool isCancelable)
+		{
+			InitializeComponent();
+			this.messageLabel.Text = message;
+			this.cancelButton.Visible = isCancelable;
+			this.cancelButton.Click += delegate { this.cancelButton.Enabled = false; };
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region View accessors
+		#region View accessors
 
-        public Label vcMessageLabel
-        {
-            get { return this.messageLabel; }
-        }
+		public Label vcMessageLabel
+		{
+			get { return this.messageLabel; }
+		}
 
-        public Button vcCancelButton
-        {
-            get { return this.cancelButton; }
-        }
+		public Button vcCancelButton
+		{
+			get { return this.cancelButton; }
+		}
 
-        #endregion //View accessors
-    }
+		#endregion //View accessors
+	}
 }

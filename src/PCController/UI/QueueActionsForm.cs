@@ -1,25 +1,32 @@
+using System;
 using System.Windows.Forms;
 
 namespace Pridevex.PCController.UI
 {
-    public partial class QueueActionsForm : Form
-    {
-        #region Constructors
+	public partial class QueueActionsForm : Form
+	{
+		#region Constructors
 
-        public QueueActionsForm()
-        {
-            InitializeComponent();
-        }
+		public QueueActionsForm()
+		{
+			InitializeComponent();
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region Properties
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			this.treeViewActions.ExpandAll();
+		}
 
-        public TreeView TreeViewActions
-        {
-            get { return this.treeViewActions; }
-        }
+		#region Properties
 
-        #endregion //Properties
-    }
+		public TreeView TreeViewActions
+		{
+			get { return this.treeViewActions; }
+		}
+
+		#endregion //Properties
+	}
 }

@@ -4,45 +4,45 @@ using Pridevex.PCController.Controls;
 
 namespace Pridevex.PCController.UI
 {
-    public partial class RoutingTableForm : DockableView
-    {
-        #region Constructors
+	public partial class RoutingTableForm : DockableView
+	{
+		#region Constructors
 
-        public RoutingTableForm()
-        {
-            this.DoubleBuffered = true;
-            InitializeComponent();
-        }
+		public RoutingTableForm()
+		{
+			this.DoubleBuffered = true;
+			InitializeComponent();
+		}
 
-        #endregion //Constructors
+		#endregion //Constructors
 
-        #region Properties
+		#region Properties
 
-        public ToolStripButton vcRefreshToolStripButton
-        {
-            get { return this.refreshToolStripButton; }
-        }
+		public ToolStripButton vcRefreshToolStripButton
+		{
+			get { return this.refreshToolStripButton; }
+		}
 
-        public TopologyMapCanvas vcTopologyMapCanvas
-        {
-            get { return this.topologyMapCanvas; }
-        }
+		public TopologyMapCanvas vcTopologyMapCanvas
+		{
+			get { return this.topologyMapCanvas; }
+		}
 
-        public PropertyGrid vcNodeTypeColorsPropertyGrid
-        {
-            get { return this.nodeTypeColorsPropertyGrid; }
-        }
+		public PropertyGrid vcNodeTypeColorsPropertyGrid
+		{
+			get { return this.nodeTypeColorsPropertyGrid; }
+		}
 
-        public Button vcSaveColorsButton
-        {
-            get { return this.saveColorsButton; }
-        }
+		public Button vcSaveColorsButton
+		{
+			get { return this.saveColorsButton; }
+		}
 
-        public Button vcDefaultColorsButton
-        {
-            get { return this.defaultColorsButton; }
-        }
+		public Button vcDefaultColorsButton
+		{
+			get { return this.defaultColorsButton; }
+		}
 
-        #endregion //Properties
-    }
+		#endregion //Properties
+	}
 }

@@ -2,26 +2,26 @@
 // port device (Win32_PnPEntity): its id (the port name) and the caption shown to the user.
 namespace Pridevex.Framework.Diagnostics
 {
-    public class Win32PnPEntityClass
-    {
-        private string mDeviceID;
-        private string mCaption;
+	public class Win32PnPEntityClass
+	{
+		private string mDeviceID;
+		private string mCaption;
 
-        public string DeviceID
-        {
-            get { return mDeviceID; }
-            set { mDeviceID = value; }
-        }
+		public string DeviceID
+		{
+			get { return mDeviceID; }
+			set { mDeviceID = value; }
+		}
 
-        public string Caption
-        {
-            get { return mCaption; }
-            set { mCaption = value; }
-        }
+		public string Caption
+		{
+			get { return mCaption; }
+			set { mCaption = value; }
+		}
 
-        public override string ToString()
-        {
-            return mCaption;
-        }
-    }
+		public override string ToString()
+		{
+			return mCaption;
+		}
+	}
 }

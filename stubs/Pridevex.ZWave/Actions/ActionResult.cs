@@ -3,13 +3,13 @@ using Pridevex.ZWave.Enums;
 
 namespace Pridevex.ZWave.Actions
 {
-    public class ActionResult
-    {
-        public ActionResult(ActionStates state)
-        {
-            State = state;
-        }
+	public class ActionResult
+	{
+		public ActionResult(ActionStates state)
+		{
+			State = state;
+		}
 
-        public ActionStates State { get; private set; }
-    }
+		public ActionStates State { get; private set; }
+	}
 }

@@ -3,33 +3,33 @@ using System.Collections.Generic;
 
 namespace Pridevex.ZWave.Application
 {
-    public class GenericDevice
-    {
-        public byte KeyId { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
-        public List<SpecificDevice> SpecificDevice { get; set; }
+	public class GenericDevice
+	{
+		public byte KeyId { get; set; }
+		public string Name { get; set; }
+		public string Text { get; set; }
+		public List<SpecificDevice> SpecificDevice { get; set; }
 
-        public GenericDevice()
-        {
-            SpecificDevice = new List<SpecificDevice>();
-        }
+		public GenericDevice()
+		{
+			SpecificDevice = new List<SpecificDevice>();
+		}
 
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
 
-    public class SpecificDevice
-    {
-        public byte KeyId { get; set; }
-        public string Name { get; set; }
-        public string Text { get; set; }
+	public class SpecificDevice
+	{
+		public byte KeyId { get; set; }
+		public string Name { get; set; }
+		public string Text { get; set; }
 
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
 }

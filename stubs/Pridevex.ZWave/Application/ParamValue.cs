@@ -3,44 +3,44 @@ using System.Collections.Generic;
 
 namespace Pridevex.ZWave.Application
 {
-    public class ParamValue
-    {
-        public Param ParamDefinition { get; set; }
-        public List<byte> ByteValueList { get; set; }
-        public List<string> TextValueList { get; set; }
+	public class ParamValue
+	{
+		public Param ParamDefinition { get; set; }
+		public List<byte> ByteValueList { get; set; }
+		public List<string> TextValueList { get; set; }
 
-        public ParamValue(Param paramDefinition)
-        {
-            ParamDefinition = paramDefinition;
-            ByteValueList = new List<byte>();
-            TextValueList = new List<string>();
-        }
+		public ParamValue(Param paramDefinition)
+		{
+			ParamDefinition = paramDefinition;
+			ByteValueList = new List<byte>();
+			TextValueList = new List<string>();
+		}
 
-        /// <summary>A value of the parameter's fixed size filled with zeros (empty for a variable size).</summary>
-        public static ParamValue CreateParamValue(Param param)
-        {
-            ParamValue ret = new ParamValue(param);
-            ret.ByteValueList.AddRange(new byte[param.Size]);
-            return ret;
-        }
-    }
+		/// <summary>A value of the parameter's fixed size filled with zeros (empty for a variable size).</summary>
+		public static ParamValue CreateParamValue(Param param)
+		{
+			ParamValue ret = new ParamValue(param);
+			ret.ByteValueList.AddRange(new byte[param.Size]);
+			return ret;
+		}
+	}
 
-    public class CommandValue
-    {
-        public Command CommandDefinition { get; set; }
-        public List<ParamValue> ParamValues { get; set; }
+	public class CommandValue
+	{
+		public Command CommandDefinition { get; set; }
+		public List<ParamValue> ParamValues { get; set; }
 
-        public CommandValue()
-        {
-            ParamValues = new List<ParamValue>();
-        }
-    }
+		public CommandValue()
+		{
+			ParamValues = new List<ParamValue>();
+		}
+	}
 
-    public class CommandClassValue
-    {
-        public CommandClass CommandClassDefinition { get; set; }
-        public CommandValue CommandValue { get; set; }
-        /// <summary>The parsed payload: [command class, command, parameters...].</summary>
-        public byte[] Data { get; set; }
-    }
+	public class CommandClassValue
+	{
+		public CommandClass CommandClassDefinition { get; set; }
+		public CommandValue CommandValue { get; set; }
+		/// <summary>The parsed payload: [command class, command, parameters...].</summary>
+		public byte[] Data { get; set; }
+	}
 }

@@ -3,11 +3,11 @@ using Pridevex.ZWave.Devices;
 
 namespace Pridevex.ZWave.SerialPortApplication
 {
-    public class ApplicationLayer
-    {
-        public IController CreateController()
-        {
-            return new Controller();
-        }
-    }
+	public class ApplicationLayer
+	{
+		public IController CreateController()
+		{
+			return new Controller();
+		}
+	}
 }

@@ -3,11 +3,11 @@ using Pridevex.ZWave.Devices;
 
 namespace Pridevex.ZWave.SerialPortTransport
 {
-    public static class UsbPort
-    {
-        public static string[] GetPortNames()
-        {
-            return SimulatedHardware.GetUsbPortNames();
-        }
-    }
+	public static class UsbPort
+	{
+		public static string[] GetPortNames()
+		{
+			return SimulatedHardware.GetUsbPortNames();
+		}
+	}
 }

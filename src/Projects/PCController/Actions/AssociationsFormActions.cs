@@ -64,7 +64,7 @@ namespace Pridevex.PCController.Actions
 			// create the group
 			if (group == null)
 			{
-				this.ControllerManager.DocumentModel.AssociativeGroups.Clear();
+				if (e.Data.groupingIdentifier == 1) this.ControllerManager.DocumentModel.AssociativeGroups.Clear();
 				group = this.ControllerManager.DocumentModel.CreateAssociativeGroup();
 				ControllerManager.DocumentModel.AssociativeGroups.Add(group);
 			}

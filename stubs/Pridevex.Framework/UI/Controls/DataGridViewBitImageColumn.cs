@@ -6,57 +6,57 @@ using System.Windows.Forms;
 
 namespace Pridevex.Framework.UI.Controls
 {
-    public class DataGridViewBitImageColumn : DataGridViewColumn
-    {
-        private ImageList mImages;
-        private int mTrueImageIndex;
+	public class DataGridViewBitImageColumn : DataGridViewColumn
+	{
+		private ImageList mImages;
+		private int mTrueImageIndex;
 
-        public DataGridViewBitImageColumn()
-            : base(new DataGridViewBitImageCell())
-        {
-            ReadOnly = true;
-        }
+		public DataGridViewBitImageColumn()
+			: base(new DataGridViewBitImageCell())
+		{
+			ReadOnly = true;
+		}
 
-        public ImageList Images
-        {
-            get { return mImages; }
-            set { mImages = value; }
-        }
+		public ImageList Images
+		{
+			get { return mImages; }
+			set { mImages = value; }
+		}
 
-        public int TrueImageIndex
-        {
-            get { return mTrueImageIndex; }
-            set { mTrueImageIndex = value; }
-        }
-    }
+		public int TrueImageIndex
+		{
+			get { return mTrueImageIndex; }
+			set { mTrueImageIndex = value; }
+		}
+	}
 
-    public class DataGridViewBitImageCell : DataGridViewTextBoxCell
-    {
-        public override System.Type ValueType
-        {
-            get { return typeof(bool); }
-        }
+	public class DataGridViewBitImageCell : DataGridViewTextBoxCell
+	{
+		public override System.Type ValueType
+		{
+			get { return typeof(bool); }
+		}
 
-        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
-            DataGridViewElementStates cellState, object value, object formattedValue, string errorText,
-            DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
-        {
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, "", errorText, cellStyle, advancedBorderStyle, paintParts);
-            if (!(value is bool) || !(bool)value)
-                return;
+		protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
+			DataGridViewElementStates cellState, object value, object formattedValue, string errorText,
+			DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+		{
+			base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, "", errorText, cellStyle, advancedBorderStyle, paintParts);
+			if (!(value is bool) || !(bool)value)
+				return;
 
-            DataGridViewBitImageColumn column = OwningColumn as DataGridViewBitImageColumn;
-            ImageList images = column != null ? column.Images : null;
-            if (images != null && column.TrueImageIndex >= 0 && column.TrueImageIndex < images.Images.Count)
-            {
-                Image image = images.Images[column.TrueImageIndex];
-                graphics.DrawImage(image, cellBounds.X + (cellBounds.Width - image.Width) / 2, cellBounds.Y + (cellBounds.Height - image.Height) / 2, image.Width, image.Height);
-            }
-            else
-            {
-                TextRenderer.DrawText(graphics, "\u2713", cellStyle.Font, cellBounds, cellStyle.ForeColor,
-                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
-            }
-        }
-    }
+			DataGridViewBitImageColumn column = OwningColumn as DataGridViewBitImageColumn;
+			ImageList images = column != null ? column.Images : null;
+			if (images != null && column.TrueImageIndex >= 0 && column.TrueImageIndex < images.Images.Count)
+			{
+				Image image = images.Images[column.TrueImageIndex];
+				graphics.DrawImage(image, cellBounds.X + (cellBounds.Width - image.Width) / 2, cellBounds.Y + (cellBounds.Height - image.Height) / 2, image.Width, image.Height);
+			}
+			else
+			{
+				TextRenderer.DrawText(graphics, "\u2713", cellStyle.Font, cellBounds, cellStyle.ForeColor,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+			}
+		}
+	}
 }

@@ -4,27 +4,27 @@ using System.Collections.Generic;
 
 namespace Pridevex.Framework.UI.Controls
 {
-    public class PrefetchedObject
-    {
-        private string mText;
-        private int mImageIndex;
-        private readonly List<PrefetchedObject> mChildren = new List<PrefetchedObject>();
+	public class PrefetchedObject
+	{
+		private string mText;
+		private int mImageIndex;
+		private readonly List<PrefetchedObject> mChildren = new List<PrefetchedObject>();
 
-        public string Text
-        {
-            get { return mText; }
-            set { mText = value; }
-        }
+		public string Text
+		{
+			get { return mText; }
+			set { mText = value; }
+		}
 
-        public int ImageIndex
-        {
-            get { return mImageIndex; }
-            set { mImageIndex = value; }
-        }
+		public int ImageIndex
+		{
+			get { return mImageIndex; }
+			set { mImageIndex = value; }
+		}
 
-        public List<PrefetchedObject> Children
-        {
-            get { return mChildren; }
-        }
-    }
+		public List<PrefetchedObject> Children
+		{
+			get { return mChildren; }
+		}
+	}
 }

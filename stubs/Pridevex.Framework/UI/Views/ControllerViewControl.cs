@@ -5,11 +5,11 @@ using System.Windows.Forms;
 
 namespace Pridevex.Framework.UI.Views
 {
-    public partial class ControllerViewControl : UserControl
-    {
-        public ControllerViewControl()
-        {
-            InitializeComponent();
-        }
-    }
+	public partial class ControllerViewControl : UserControl
+	{
+		public ControllerViewControl()
+		{
+			InitializeComponent();
+		}
+	}
 }

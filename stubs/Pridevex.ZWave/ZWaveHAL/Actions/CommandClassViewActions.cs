@@ -6,38 +6,38 @@ using Pridevex.ZWave.ZWaveHAL.ZWaveTables;
 
 namespace Pridevex.ZWave.ZWaveHAL.Actions
 {
-    public class CommandClassViewActions : ActionsHAL
-    {
-        /// <summary>0: SendData (ACK, auto route); 1: SendData with explore frames (ACK, auto route, explore).</summary>
-        public int SendMode { get; set; }
+	public class CommandClassViewActions : ActionsHAL
+	{
+		/// <summary>0: SendData (ACK, auto route); 1: SendData with explore frames (ACK, auto route, explore).</summary>
+		public int SendMode { get; set; }
 
-        protected override TransmitOptions TxOptions
-        {
-            get { return SendMode == 1 ? base.TxOptions | TransmitOptions.TRANSMIT_OPTION_EXPLORE : base.TxOptions; }
-        }
+		protected override TransmitOptions TxOptions
+		{
+			get { return SendMode == 1 ? base.TxOptions | TransmitOptions.TRANSMIT_OPTION_EXPLORE : base.TxOptions; }
+		}
 
-        public bool HasSendModeControls()
-        {
-            return true;
-        }
+		public bool HasSendModeControls()
+		{
+			return true;
+		}
 
-        public TransmitStatuses SendMetaCommand(IController controller, IDeviceInfo device, byte[] data)
-        {
-            Log(string.Format("Send meta data to Node {0}: {1}", device.Id, CommandNames.Hex(data, 0)));
-            return LogTransmitStatus(device.Id, controller.SendDataMeta(device.Id, data, TxOptions));
-        }
+		public TransmitStatuses SendMetaCommand(IController controller, IDeviceInfo device, byte[] data)
+		{
+			Log(string.Format("Send meta data to Node {0}: {1}", device.Id, CommandNames.Hex(data, 0)));
+			return LogTransmitStatus(device.Id, controller.SendDataMeta(device.Id, data, TxOptions));
+		}
 
-        /// <summary>Sends the command in CRC_16_ENCAP: 0x56 0x01 data CRC-16 (over 0x56 0x01 data, most significant byte first).</summary>
-        public TransmitStatuses SendCRC16Command(IController controller, IDeviceInfo device, byte[] data)
-        {
-            List<byte> frame = new List<byte>();
-            frame.Add((byte)CommandClasses.CRC_16_ENCAP);
-            frame.Add(0x01);
-            frame.AddRange(data);
-            short crc = CalcCrc16(frame);
-            frame.Add((byte)(crc >> 8));
-            frame.Add((byte)crc);
-            return SendCommand(controller, device.Id, frame.ToArray(), SubstituteModes.Off);
-        }
-    }
+		/// <summary>Sends the command in CRC_16_ENCAP: 0x56 0x01 data CRC-16 (over 0x56 0x01 data, most significant byte first).</summary>
+		public TransmitStatuses SendCRC16Command(IController controller, IDeviceInfo device, byte[] data)
+		{
+			List<byte> frame = new List<byte>();
+			frame.Add((byte)CommandClasses.CRC_16_ENCAP);
+			frame.Add(0x01);
+			frame.AddRange(data);
+			short crc = CalcCrc16(frame);
+			frame.Add((byte)(crc >> 8));
+			frame.Add((byte)crc);
+			return SendCommand(controller, device.Id, frame.ToArray(), SubstituteModes.Off);
+		}
+	}
 }

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Pridevex.PCController.Controllers;
+using Pridevex.PCController.UI;
+using Pridevex.ZWave.Devices;
+using Pridevex.ZWave.ZWaveHAL;
+using Pridevex.ZWave.ZWaveHAL.Actions;
+using Xunit;
+
+namespace Pridevex.PCController.Tests
+{
+    public abstract class ViewTest : IDisposable
+    {
+        protected readonly ControllerManager cm;
+        readonly List<string> log = new List<string>();
+        protected ViewTest()
+        {
+            // the HAL is process-wide: drop the Node view handlers of the programs started by earlier tests
+            foreach (string e in new[] { "ItemChanged", "NodeAdded" })
+                typeof(NodesViewActions).GetField(e, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Hal, null);
+            cm = TestApp.Start();
+            cm.LogManager.MessageLogged += (s, e) => { lock (log) log.Add(e.Message); };
+        }
+        public void Dispose() { TestApp.Stop(cm); }
+        protected IController C => cm.DocumentModel.Controller;
+        protected static NodesViewActions Hal => CustomLoader.NodesViewActions;
+        protected bool Logged(string text) { lock (log) return log.Any(m => m.Contains(text)); }
+        protected byte[] Ids => cm.DocumentModel.Devices.Select(d => d.Id).ToArray();
+        protected byte[] NetIds { get { C.GetNodes(); return C.IncludedNodes.Select(d => d.Id).ToArray(); } }
+    }
+
+    public class NodeViewTests : ViewTest
+    {
+        NodeForm F => cm.NodeForm;
+        DataGridView Grid => F.vcNodesListView;
+
+        public NodeViewTests() { cm.ShowView(typeof(NodeForm), true); }
+
+        void Select(params byte[] ids)
+        {
+            cm.DocumentModel.DevicesCurrencyManager.Position = Array.IndexOf(Ids, ids[0]);
+            foreach (DataGridViewRow row in Grid.Rows)
+                row.Selected = ids.Contains(((IDeviceInfo)row.DataBoundItem).Id);
+        }
+
+        byte?[] Basic(params byte[] ids) => ids.Select(id => Hal.RequestData(C, id, new byte[] { 0x20, 0x02 }, 0x20, 0x03, 1000)?[2]).ToArray();
+
+        DataGridViewRow Row(byte id) => Grid.Rows.Cast<DataGridViewRow>().Single(r => ((IDeviceInfo)r.DataBoundItem).Id == id);
+
+        [Fact]
+        public void GridListsNodesAndTreeShowsSelectedNodeInfo()
+        {
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 6, 7 }, Grid.Rows.Cast<DataGridViewRow>().Select(r => (byte)r.Cells["colId"].Value));
+            Assert.Equal(new[] { "colId", "colType", "colIsListening", "colCommandQueueOverrided", "colIsVirtual" }, Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Select(4);
+            Assert.Equal(4, cm.DocumentModel.CurrentDevice.Id);
+            TestApp.Pump(50);
+            string tree = string.Join("|", F.vcNodeInfoTreeView.Nodes.Cast<TreeNode>().SelectMany(Flat).Select(n => n.Text));
+            Assert.StartsWith("Id: 4;", tree);
+            Assert.Contains("COMMAND_CLASS_WAKE_UP", tree);
+        }
+
+        static IEnumerable<TreeNode> Flat(TreeNode n) => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Flat));
+
+        [Fact]
+        public void AddNodeIncludesWaitingNodesUntilNoneIsLeft()
+        {
+            F.vcAddNodeToolStripButton.PerformClick();
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 6, 7, 5 }, Ids);
+            Assert.Contains((byte)5, NetIds);
+            Assert.Contains(cm.DocumentModel.AssociativeDevices, d => d.Id == 5);
+            Assert.Contains(cm.DocumentModel.RoutesCollection.DestinationRoutes, r => r.Device.Id == 5);
+            Assert.True(Logged("Node added to the network..."));
+            Assert.Equal("Ok", cm.MainForm.LabelStatusText);
+            F.vcAddNodeToolStripButton.PerformClick();
+            F.vcAddNodeToolStripButton.PerformClick();
+            Assert.Equal(8, Ids.Length);
+            Assert.True(Logged("Add Node: no node answered."));
+        }
+
+        [Fact]
+        public void AddNodeNwiIncludesUntilCancel()
+        {
+            new Thread(() => { Thread.Sleep(1500); cm.ProgressActionCanceled = true; }).Start();
+            F.vcAddNodeNetworkWideToolStripButton.PerformClick();
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, NetIds);
+            Assert.Equal(8, Ids.Length);
+        }
+
+        [Fact]
+        public void RemoveNodeExcludesWaitingNodeOnce()
+        {
+            F.vcRemoveNodeToolStripButton.PerformClick();
+            Assert.DoesNotContain((byte)7, Ids);
+            Assert.DoesNotContain((byte)7, NetIds);
+            Assert.DoesNotContain(cm.DocumentModel.RoutesCollection.DestinationRoutes, r => r.Device.Id == 7);
+            F.vcRemoveNodeToolStripButton.PerformClick();
+            Assert.Equal(5, Ids.Length);
+            Assert.True(Logged("Remove Node: no node answered."));
+        }
+
+        [Fact]
+        public void NodeInfoAnswersListeningNodeAndQueuesSleepingOne()
+        {
+            Select(2);
+            F.vcNodeInfoToolStripButton.PerformClick();
+            Assert.True(Logged("Node 2: node information received"));
+            Select(4);
+            F.vcNodeInfoToolStripButton.PerformClick();
+            Assert.True(cm.FramesToSend.ContainsKey(4));
+            Assert.True(TestApp.WaitFor(() => Logged("Node 4: node information received")));
+            Assert.Empty(cm.FramesToSend);
+        }
+
+        [Fact]
+        public void SetOnOffSendsBasicSetToSelectedRows()
+        {
+            Select(3, 7);
+            F.vcSetOnToolStripButton.PerformClick();
+            Assert.Equal(new byte?[] { 0, 0xFF, 0xFF }, Basic(2, 3, 7));
+            F.vcSetOffToolStripButton.PerformClick();
+            Assert.Equal(new byte?[] { 0, 0 }, Basic(3, 7));
+        }
+
+        [Fact]
+        public void SetAllOnOffSwitchesAllNodes()
+        {
+            F.vcSetAllOnToolStripButton.PerformClick();
+            Assert.Equal(new byte?[] { 0xFF, 0xFF, 0xFF }, Basic(2, 3, 7));
+            F.vcSetAllOffToolStripButton.PerformClick();
+            Assert.Equal(new byte?[] { 0, 0, 0 }, Basic(2, 3, 7));
+        }
+
+        [Fact]
+        public void IsFailedMarksAndRemoveFailedRemovesOnlyFailedNode()
+        {
+            Select(2);
+            F.vcIsFailedNodeToolStripButton.PerformClick();
+            F.vcRemoveFailedNodeToolStripButton.PerformClick();
+            Select(6);
+            F.vcIsFailedNodeToolStripButton.PerformClick();
+            TestApp.Pump(50);
+            Assert.NotEqual(Row(2).DefaultCellStyle.BackColor, Row(6).DefaultCellStyle.BackColor);
+            F.vcRemoveFailedNodeToolStripButton.PerformClick();
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 7 }, Ids);
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 7 }, NetIds);
+        }
+
+        [Fact]
+        public void ReplaceFailedIncludesWaitingNodeUnderSameId()
+        {
+            Select(6);
+            F.vcIsFailedNodeToolStripButton.PerformClick();
+            F.vcReplaceFailedNodeToolStripButton.PerformClick();
+            TestApp.Pump(50);
+            Assert.False(C.IsFailedNode(6));
+            Assert.Contains((byte)0x85, cm.DocumentModel.Devices.Single(d => d.Id == 6).SupportedCommandClasses);
+            Assert.Equal(Row(2).DefaultCellStyle.BackColor, Row(6).DefaultCellStyle.BackColor);
+        }
+
+        [Fact]
+        public void NeighborUpdateRediscoversNeighboursOrFails()
+        {
+            Select(2);
+            Assert.Equal(0x0D, C.GetRoutingInfo(2)[0]);
+            F.vcRequestNodeNeighborUpdateToolStripButton.PerformClick();
+            Assert.Equal(0x05, C.GetRoutingInfo(2)[0]);
+            Assert.True(Logged("Request Neighbors Update Done"));
+            Select(6);
+            F.vcRequestNodeNeighborUpdateToolStripButton.PerformClick();
+            Assert.True(Logged("Request Neighbor Update Failed"));
+        }
+
+        [Fact]
+        public void WakeUpIntervalIsQueuedForSleepingNodeAndRangeChecked()
+        {
+            Select(4);
+            F.vcWakeUpIntervalToolStripTextBox.Text = "279620";
+            F.vcSetWakeUpIntervalToolStripButton.PerformClick();
+            Assert.Empty(cm.FramesToSend);
+            F.vcWakeUpIntervalToolStripTextBox.Text = "30";
+            F.vcSetWakeUpIntervalToolStripButton.PerformClick();
+            Assert.True(cm.FramesToSend.ContainsKey(4));
+            byte[] r = null;
+            cm.AddQueueCommand(4, new QueueAction(new Action(() => r = Hal.RequestData(C, 4, new byte[] { 0x84, 0x05 }, 0x84, 0x06, 1000)), null, "", false, 0, "", 0));
+            Assert.True(TestApp.WaitFor(() => r != null));
+            Assert.Equal(30, r[4]);
+        }
+
+        [Fact]
+        public void BasicToggleStartsAndStopsOnSelectedNodes()
+        {
+            Select(3);
+            F.vcBasicToggleToolStripButton.PerformClick();
+            Assert.True(CustomLoader.Instance.BasicGetToggleTestTask.IsOpen);
+            Assert.True(TestApp.WaitFor(() => Logged("Send data to Node 3: 20 01 00")));
+            F.vcBasicToggleToolStripButton.PerformClick();
+            Assert.False(CustomLoader.Instance.BasicGetToggleTestTask.IsOpen);
+            Assert.False(Logged("Send data to Node 2: 20 01"));
+        }
+
+        [Fact]
+        public void SetSisAndSucOnlyOnAController()
+        {
+            Select(1);
+            F.vcSetSisToolStripMenuItem.PerformClick();
+            Assert.Equal(1, C.GetSUCNodeID());
+            Assert.True((C.NetworkRole & ZWave.Enums.ControllerRoles.SIS) != 0);
+            Select(2);
+            F.vcSetSucToolStripMenuItem.PerformClick();
+            Assert.Equal(1, C.GetSUCNodeID());
+            Assert.True(Logged("Set SUC on Node 2 did not succeed."));
+        }
+
+        [Fact]
+        public void QueueOverrideCheckBoxSendsToSleepingNodeAtOnce()
+        {
+            Select(4);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(3, Row(4).Index) });
+            Assert.True(cm.DocumentModel.CurrentDevice.IsCommandQueueOverrided);
+            F.vcNodeInfoToolStripButton.PerformClick();
+            Assert.Empty(cm.FramesToSend);
+        }
+    }
+}
