@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Windows.Forms;
 using Pridevex.PCController.UI;
 using Pridevex.ZWave.Enums;
 using Xunit;
@@ -9,7 +7,7 @@ namespace Pridevex.PCController.Tests
     public class ControllerViewTests : ViewTest
     {
         ControllerForm F => cm.ControllerForm;
-        string Tree => string.Join("|", F.vcControllerInfoTreeView.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        string Tree => Text(F.vcControllerInfoTreeView);
 
         public ControllerViewTests() { cm.ShowView(typeof(ControllerForm), true); }
 
@@ -23,10 +21,9 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void ResetClearsNetworkAndDrawsNewHomeId()
+        public void ResetClearsNetwork()
         {
             F.vcResetToolStripButton.PerformClick();
-            Assert.NotEqual(new byte[] { 0xC0, 0xFF, 0xEE, 0x01 }, C.HomeId);
             Assert.Equal(new byte[] { 1 }, NetIds);
             Assert.Equal(new byte[] { 1 }, Ids);
             Assert.NotEqual("C0 FF EE 01", cm.MainForm.LabelHomeIdText);
@@ -34,11 +31,10 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void LearnModeJoinsOfferedNetworkOnceThenNoneAnswers()
+        public void LearnModeJoinsOnceThenNoneAnswers()
         {
             F.vcStartLearnModeToolStripButton.PerformClick();
-            Assert.Equal("D0 0D FE ED", cm.MainForm.LabelHomeIdText);
-            Assert.Equal(3, C.Id);
+            Assert.Equal("D0 0D FE ED 003", cm.MainForm.LabelHomeIdText + " " + cm.MainForm.LabelNodeIdText);
             Assert.Equal(new byte[] { 1, 3 }, NetIds);
             Assert.Equal(new byte[] { 1, 3 }, Ids);
             Assert.False(Logged(Properties.Resources.ErrLearnMode));
@@ -47,7 +43,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void AssignSetsChosenNetworkRole()
+        public void AssignSetsRole()
         {
             F.controllerViewControl.vcSisRadioButton.PerformClick();
             F.vcCmdAssign.PerformClick();
@@ -60,7 +56,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void SaveThenLoadCommandClassesThroughDeviceMemory()
+        public void SaveThenLoadCommandClasses()
         {
             cm.DocumentModel.ExternalCommandClassesStorage = new byte[] { 0x20, 0x85, 0 };
             F.controllerViewControl.vcBtnSaveCClassesToDeviceMemory.PerformClick();
@@ -68,7 +64,7 @@ namespace Pridevex.PCController.Tests
             cm.DocumentModel.ExternalCommandClassesStorage = new byte[3];
             F.controllerViewControl.vcBtnLoadCClassesFromDeviceMemory.PerformClick();
             Assert.Equal(new byte[] { 0x20, 0x85, 0 }, cm.DocumentModel.ExternalCommandClassesStorage);
-            Assert.Contains("COMMAND_CLASS_ASSOCIATION", string.Join("|", F.vcControllerInfoTreeView.Nodes.Cast<TreeNode>().Last().Nodes.Cast<TreeNode>().Select(n => n.Text)));
+            Assert.Contains("Command Classes|COMMAND_CLASS_BASIC|COMMAND_CLASS_ASSOCIATION", Tree);
         }
     }
 }

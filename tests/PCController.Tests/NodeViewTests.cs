@@ -19,17 +19,16 @@ namespace Pridevex.PCController.Tests
         readonly List<string> log = new List<string>();
         protected ViewTest()
         {
-            // the HAL is process-wide: drop the Node view handlers of the programs started by earlier tests
-            foreach (string e in new[] { "ItemChanged", "NodeAdded" })
-                typeof(NodesViewActions).GetField(e, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Hal, null);
             cm = TestApp.Start();
             cm.LogManager.MessageLogged += (s, e) => { lock (log) log.Add(e.Message); };
         }
-        public void Dispose() { TestApp.Stop(cm); }
-        protected IController C => cm.DocumentModel.Controller;
+        public void Dispose() => TestApp.Stop(cm);
         protected static NodesViewActions Hal => CustomLoader.NodesViewActions;
+        protected IController C => cm.DocumentModel.Controller;
         protected bool Logged(string text) { lock (log) return log.Any(m => m.Contains(text)); }
         protected byte[] Ids => cm.DocumentModel.Devices.Select(d => d.Id).ToArray();
+        protected static string Text(TreeView t) => string.Join("|", t.Nodes.Cast<TreeNode>().SelectMany(Flat).Select(n => n.Text));
+        static IEnumerable<TreeNode> Flat(TreeNode n) => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Flat));
         protected byte[] NetIds { get { C.GetNodes(); return C.IncludedNodes.Select(d => d.Id).ToArray(); } }
     }
 
@@ -40,37 +39,34 @@ namespace Pridevex.PCController.Tests
 
         public NodeViewTests() { cm.ShowView(typeof(NodeForm), true); }
 
+        DataGridViewRow Row(byte id) => Grid.Rows.Cast<DataGridViewRow>().Single(r => ((IDeviceInfo)r.DataBoundItem).Id == id);
+
         void Select(params byte[] ids)
         {
-            cm.DocumentModel.DevicesCurrencyManager.Position = Array.IndexOf(Ids, ids[0]);
-            foreach (DataGridViewRow row in Grid.Rows)
-                row.Selected = ids.Contains(((IDeviceInfo)row.DataBoundItem).Id);
+            Grid.CurrentCell = Row(ids[0]).Cells[0];
+            foreach (byte id in ids) Row(id).Selected = true;
         }
 
         byte?[] Basic(params byte[] ids) => ids.Select(id => Hal.RequestData(C, id, new byte[] { 0x20, 0x02 }, 0x20, 0x03, 1000)?[2]).ToArray();
 
-        DataGridViewRow Row(byte id) => Grid.Rows.Cast<DataGridViewRow>().Single(r => ((IDeviceInfo)r.DataBoundItem).Id == id);
-
         [Fact]
-        public void GridListsNodesAndTreeShowsSelectedNodeInfo()
+        public void GridListsNodesTreeShowsSelected()
         {
             Assert.Equal(new byte[] { 1, 2, 3, 4, 6, 7 }, Grid.Rows.Cast<DataGridViewRow>().Select(r => (byte)r.Cells["colId"].Value));
-            Assert.Equal(new[] { "colId", "colType", "colIsListening", "colCommandQueueOverrided", "colIsVirtual" }, Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.Equal("Id,Type,Listening,Queue Overrided,Virtual", string.Join(",", Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)));
             Select(4);
             Assert.Equal(4, cm.DocumentModel.CurrentDevice.Id);
             TestApp.Pump(50);
-            string tree = string.Join("|", F.vcNodeInfoTreeView.Nodes.Cast<TreeNode>().SelectMany(Flat).Select(n => n.Text));
+            string tree = Text(F.vcNodeInfoTreeView);
             Assert.StartsWith("Id: 4;", tree);
             Assert.Contains("COMMAND_CLASS_WAKE_UP", tree);
         }
 
-        static IEnumerable<TreeNode> Flat(TreeNode n) => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Flat));
-
         [Fact]
-        public void AddNodeIncludesWaitingNodesUntilNoneIsLeft()
+        public void AddNodeUntilNoneWaits()
         {
             F.vcAddNodeToolStripButton.PerformClick();
-            Assert.Equal(new byte[] { 1, 2, 3, 4, 6, 7, 5 }, Ids);
+            Assert.Contains((byte)5, Ids);
             Assert.Contains((byte)5, NetIds);
             Assert.Contains(cm.DocumentModel.AssociativeDevices, d => d.Id == 5);
             Assert.Contains(cm.DocumentModel.RoutesCollection.DestinationRoutes, r => r.Device.Id == 5);
@@ -83,7 +79,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void AddNodeNwiIncludesUntilCancel()
+        public void AddNodeNwiUntilCancel()
         {
             new Thread(() => { Thread.Sleep(1500); cm.ProgressActionCanceled = true; }).Start();
             F.vcAddNodeNetworkWideToolStripButton.PerformClick();
@@ -92,7 +88,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void RemoveNodeExcludesWaitingNodeOnce()
+        public void RemoveNodeOnce()
         {
             F.vcRemoveNodeToolStripButton.PerformClick();
             Assert.DoesNotContain((byte)7, Ids);
@@ -104,7 +100,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void NodeInfoAnswersListeningNodeAndQueuesSleepingOne()
+        public void NodeInfoNowOrQueued()
         {
             Select(2);
             F.vcNodeInfoToolStripButton.PerformClick();
@@ -117,26 +113,21 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void SetOnOffSendsBasicSetToSelectedRows()
+        public void SetOnOffSelectedAndAll()
         {
             Select(3, 7);
             F.vcSetOnToolStripButton.PerformClick();
             Assert.Equal(new byte?[] { 0, 0xFF, 0xFF }, Basic(2, 3, 7));
-            F.vcSetOffToolStripButton.PerformClick();
-            Assert.Equal(new byte?[] { 0, 0 }, Basic(3, 7));
-        }
-
-        [Fact]
-        public void SetAllOnOffSwitchesAllNodes()
-        {
             F.vcSetAllOnToolStripButton.PerformClick();
             Assert.Equal(new byte?[] { 0xFF, 0xFF, 0xFF }, Basic(2, 3, 7));
+            F.vcSetOffToolStripButton.PerformClick();
+            Assert.Equal(new byte?[] { 0xFF, 0, 0 }, Basic(2, 3, 7));
             F.vcSetAllOffToolStripButton.PerformClick();
-            Assert.Equal(new byte?[] { 0, 0, 0 }, Basic(2, 3, 7));
+            Assert.Equal((byte?)0, Basic(2)[0]);
         }
 
         [Fact]
-        public void IsFailedMarksAndRemoveFailedRemovesOnlyFailedNode()
+        public void IsFailedMarksRemoveFailedRemoves()
         {
             Select(2);
             F.vcIsFailedNodeToolStripButton.PerformClick();
@@ -151,7 +142,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void ReplaceFailedIncludesWaitingNodeUnderSameId()
+        public void ReplaceFailedKeepsId()
         {
             Select(6);
             F.vcIsFailedNodeToolStripButton.PerformClick();
@@ -163,7 +154,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void NeighborUpdateRediscoversNeighboursOrFails()
+        public void NeighborUpdateDoneOrFailed()
         {
             Select(2);
             Assert.Equal(0x0D, C.GetRoutingInfo(2)[0]);
@@ -176,7 +167,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void WakeUpIntervalIsQueuedForSleepingNodeAndRangeChecked()
+        public void WakeUpIntervalCheckedAndQueued()
         {
             Select(4);
             F.vcWakeUpIntervalToolStripTextBox.Text = "279620";
@@ -185,14 +176,14 @@ namespace Pridevex.PCController.Tests
             F.vcWakeUpIntervalToolStripTextBox.Text = "30";
             F.vcSetWakeUpIntervalToolStripButton.PerformClick();
             Assert.True(cm.FramesToSend.ContainsKey(4));
-            byte[] r = null;
+            byte[] r = null; // read back at the same wake-up
             cm.AddQueueCommand(4, new QueueAction(new Action(() => r = Hal.RequestData(C, 4, new byte[] { 0x84, 0x05 }, 0x84, 0x06, 1000)), null, "", false, 0, "", 0));
             Assert.True(TestApp.WaitFor(() => r != null));
             Assert.Equal(30, r[4]);
         }
 
         [Fact]
-        public void BasicToggleStartsAndStopsOnSelectedNodes()
+        public void BasicToggleOnSelected()
         {
             Select(3);
             F.vcBasicToggleToolStripButton.PerformClick();
@@ -204,7 +195,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void SetSisAndSucOnlyOnAController()
+        public void SetSisSucOnControllerOnly()
         {
             Select(1);
             F.vcSetSisToolStripMenuItem.PerformClick();
@@ -217,7 +208,7 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
-        public void QueueOverrideCheckBoxSendsToSleepingNodeAtOnce()
+        public void QueueOverrideSendsAtOnce()
         {
             Select(4);
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Pridevex.PCController.Controllers;
 using Pridevex.PCController.Properties;
 using Pridevex.ZWave.Devices;
+using Pridevex.ZWave.ZWaveHAL;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -18,6 +20,15 @@ namespace Pridevex.PCController.Tests
         public static ControllerManager Start(string lastUsedDevice = "COM1", string userLayout = "")
         {
             SimulatedHardware.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test-network.xml"));
+            // the HAL's view actions live for the whole process: drop the handlers of programs started by earlier tests
+            foreach (object hal in new object[] { CustomLoader.NodesViewActions, CustomLoader.AssociationsViewActions, CustomLoader.ControllerViewActions, CustomLoader.CommandClassViewActions })
+            {
+                foreach (FieldInfo field in hal.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType))
+                        field.SetValue(hal, null);
+                }
+            }
             Settings.Default.LastUsedDevice = lastUsedDevice;
             Settings.Default.UserLayout = userLayout;
             Settings.Default.Save();
