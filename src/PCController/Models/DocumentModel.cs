@@ -117,11 +117,13 @@ namespace Pridevex.PCController.Models
 		public void AddDevice(IDeviceInfo device)
 		{
 			mDevices.Add(device);
+			SetDocumentModelStateChanged();
 		}
 
 		public void RemoveDevice(byte id)
 		{
 			RemoveById(mDevices, id);
+			SetDocumentModelStateChanged();
 		}
 
 		public void RemoveAssociativeDevice(byte id)
