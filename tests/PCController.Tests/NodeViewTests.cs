@@ -74,6 +74,8 @@ namespace Pridevex.PCController.Tests
             Assert.Equal("Ok", cm.MainForm.LabelStatusText);
             F.vcAddNodeToolStripButton.PerformClick();
             F.vcAddNodeToolStripButton.PerformClick();
+            Assert.True(Logged("Add Node to the network failed..."));
+            F.vcAddNodeToolStripButton.PerformClick();
             Assert.Equal(8, Ids.Length);
             Assert.True(Logged("Add Node: no node answered."));
         }
@@ -83,7 +85,7 @@ namespace Pridevex.PCController.Tests
         {
             new Thread(() => { Thread.Sleep(1500); cm.ProgressActionCanceled = true; }).Start();
             F.vcAddNodeNetworkWideToolStripButton.PerformClick();
-            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, NetIds);
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 }, NetIds);
             Assert.Equal(8, Ids.Length);
         }
 
