@@ -15,22 +15,7 @@ namespace Pridevex.Framework
 		/// <summary>"01 AB 3C": upper-case bytes separated by spaces; "" for null.</summary>
 		public static string GetHex(byte[] data)
 		{
-			if (data == null)
-				return "";
-			StringBuilder sb = new StringBuilder();
-			foreach (byte b in data)
-			{
-				if (sb.Length > 0)
-					sb.Append(' ');
-				sb.Append(b.ToString("X2"));
-			}
-			return sb.ToString();
-		}
-
-		/// <summary>"1A 2B": the two bytes, most significant first.</summary>
-		public static string GetHex(ushort value)
-		{
-			return GetHex(new byte[] { (byte)(value >> 8), (byte)value });
+			return data == null ? "" : BitConverter.ToString(data).Replace('-', ' ');
 		}
 
 		/// <summary>"1A2B" -> { 0x1A, 0x2B }; whitespace is ignored.</summary>

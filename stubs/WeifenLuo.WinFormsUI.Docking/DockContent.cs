@@ -1,5 +1,5 @@
 // Stand-in for DockPanel Suite (WeifenLuo.WinFormsUI.Docking), which no registry here serves: a form shown as a tab
-// of a DockPanel area. Hiding it (Hide(), Visible = false, DockState = Hidden) removes its tab; showing it again re-adds it.
+// of a DockPanel area. Hiding it (Hide(), Visible = false) removes its tab; showing it again re-adds it.
 using System;
 using System.Windows.Forms;
 
@@ -19,12 +19,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 		public string TabText
 		{
 			get { return mTabText ?? Text; }
-			set
-			{
-				mTabText = value;
-				if (mPage != null)
-					mPage.Text = TabText;
-			}
+			set { mTabText = value; }
 		}
 
 		public DockState ShowHint
@@ -46,15 +41,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 		public DockState DockState
 		{
 			get { return mDockState; }
-			set
-			{
-				if (mDockPanel == null)
-					mDockState = value;
-				else if (value == DockState.Hidden)
-					Hide();
-				else
-					Show(mDockPanel, value);
-			}
 		}
 
 		internal TabPage Page
@@ -85,22 +71,13 @@ namespace WeifenLuo.WinFormsUI.Docking
 			DockState state = DockState.Document;
 			if (mVisibleState != DockState.Unknown)
 				state = mVisibleState;
-			else if (mDockState != DockState.Unknown && mDockState != DockState.Hidden)
-				state = mDockState;
-			else if (mShowHint != DockState.Unknown && mShowHint != DockState.Hidden)
+			else if (mShowHint != DockState.Unknown)
 				state = mShowHint;
 			Show(dockPanel, state);
 		}
 
 		public void Show(DockPanel dockPanel, DockState dockState)
 		{
-			if (dockPanel == null)
-				throw new ArgumentNullException("dockPanel");
-			if (dockState == DockState.Unknown || dockState == DockState.Hidden)
-				throw new ArgumentException("A content can only be shown in a visible dock state.", "dockState");
-
-			if (mDockPanel != null && mDockPanel != dockPanel)
-				mDockPanel.RemoveContent(this);
 			mDockPanel = dockPanel;
 			mDockState = dockState;
 			mVisibleState = dockState;

@@ -32,7 +32,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 			mTabMenu.Items.Add("Close", null, delegate { mMenuContent.CloseByUser(); });
 			mTabMenu.Items.Add(new ToolStripSeparator());
-			foreach (DockState state in new DockState[] { DockState.Document, DockState.DockLeft, DockState.DockRight, DockState.DockTop, DockState.DockBottom })
+			foreach (DockState state in mAreas.Keys)
 			{
 				DockState target = state;
 				mTabMenu.Items.Add("Dock as " + state, null, delegate { mMenuContent.Show(this, target); });
@@ -62,31 +62,10 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 		#region Contents
 
-		private TabControl AreaOf(DockState state)
-		{
-			switch (state)
-			{
-				case DockState.DockLeft:
-				case DockState.DockLeftAutoHide:
-					return mAreas[DockState.DockLeft];
-				case DockState.DockRight:
-				case DockState.DockRightAutoHide:
-					return mAreas[DockState.DockRight];
-				case DockState.DockTop:
-				case DockState.DockTopAutoHide:
-					return mAreas[DockState.DockTop];
-				case DockState.DockBottom:
-				case DockState.DockBottomAutoHide:
-					return mAreas[DockState.DockBottom];
-				default:
-					return mAreas[DockState.Document];
-			}
-		}
-
 		internal void AddContent(DockContent content)
 		{
 			TabPage page = content.Page;
-			TabControl area = AreaOf(content.DockState);
+			TabControl area = mAreas[content.DockState];
 			if (page.Parent != area)
 			{
 				RemoveContent(content);
@@ -159,7 +138,21 @@ namespace WeifenLuo.WinFormsUI.Docking
 		#region Layout persistence
 
 		/// <summary>
-		/// Writes the shown contents, area by area in tab order: persist string (the content's type name) and dock state.
+		/// The contents that have a tab, area by area in tab order.
+		/// </summary>
+		private List<DockContent> ShownContents()
+		{
+			List<DockContent> shown = new List<DockContent>();
+			foreach (TabControl area in mAreas.Values)
+			{
+				foreach (TabPage page in area.TabPages)
+					shown.Add((DockContent)page.Tag);
+			}
+			return shown;
+		}
+
+		/// <summary>
+		/// Writes the shown contents: persist string (the content's type name) and dock state.
 		/// </summary>
 		public void SaveAsXml(TextWriter writer)
 		{
@@ -169,16 +162,12 @@ namespace WeifenLuo.WinFormsUI.Docking
 			{
 				xml.WriteStartElement("DockPanel");
 				xml.WriteAttributeString("FormatVersion", "1.0");
-				foreach (TabControl area in mAreas.Values)
+				foreach (DockContent content in ShownContents())
 				{
-					foreach (TabPage page in area.TabPages)
-					{
-						DockContent content = (DockContent)page.Tag;
-						xml.WriteStartElement("Content");
-						xml.WriteAttributeString("PersistString", content.GetType().FullName);
-						xml.WriteAttributeString("DockState", content.DockState.ToString());
-						xml.WriteEndElement();
-					}
+					xml.WriteStartElement("Content");
+					xml.WriteAttributeString("PersistString", content.GetType().FullName);
+					xml.WriteAttributeString("DockState", content.DockState.ToString());
+					xml.WriteEndElement();
 				}
 				xml.WriteEndElement();
 			}
@@ -214,13 +203,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 				entries.Add(new KeyValuePair<string, DockState>(persistString, state));
 			}
 
-			List<DockContent> shown = new List<DockContent>();
-			foreach (TabControl area in mAreas.Values)
-			{
-				foreach (TabPage page in area.TabPages)
-					shown.Add((DockContent)page.Tag);
-			}
-			foreach (DockContent content in shown)
+			foreach (DockContent content in ShownContents())
 				content.Hide();
 			foreach (KeyValuePair<string, DockState> entry in entries)
 			{

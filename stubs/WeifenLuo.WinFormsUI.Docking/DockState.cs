@@ -4,11 +4,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 	public enum DockState
 	{
 		Unknown,
-		Float,
-		DockTopAutoHide,
-		DockLeftAutoHide,
-		DockBottomAutoHide,
-		DockRightAutoHide,
 		Document,
 		DockTop,
 		DockLeft,

@@ -1,16 +1,14 @@
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Pridevex.PCController.Controllers;
 using Pridevex.PCController.UI;
-using Pridevex.ZWave.ZWaveHAL;
 using Xunit;
 
 namespace Pridevex.PCController.Tests
 {
-    public class AssociationsViewTests
+    public class AssociationsViewTests : ViewTest
     {
-        static AssociationsForm Open(ControllerManager cm, byte nodeId)
+        AssociationsForm Open(byte nodeId)
         {
             cm.ShowView(typeof(AssociationsForm), true);
             DataGridView grid = cm.AssociationsForm.vcSourceListView;
@@ -28,62 +26,38 @@ namespace Pridevex.PCController.Tests
                 .Select(g => g.Text + string.Concat(g.Nodes.Cast<TreeNode>().Select(n => "," + n.Text))));
         }
 
-        static byte[] Members(ControllerManager cm, byte nodeId, byte group)
+        byte[] Members(byte nodeId, byte group)
         {
-            return CustomLoader.NodesViewActions.RequestData(cm.DocumentModel.Controller, nodeId, new byte[] { 0x85, 0x02, group }, 0x85, 0x03, 1000).Skip(5).ToArray();
+            return Get(nodeId, 0x85, 0x02, group).Skip(5).ToArray();
         }
 
         [Fact]
         public void ClickingANodeShowsItsGroupsFromTheNetworkFile()
         {
-            ControllerManager cm = TestApp.Start();
-            try
-            {
-                Assert.Equal("Group: 1,Node: 1;Group: 2", Tree(Open(cm, 2)));
-            }
-            finally
-            {
-                TestApp.Stop(cm);
-            }
+            Assert.Equal("Group: 1,Node: 1;Group: 2", Tree(Open(2)));
         }
 
         [Fact]
         public void CreateThenRemoveChangesTheNodesGroup()
         {
-            ControllerManager cm = TestApp.Start();
-            try
-            {
-                AssociationsForm form = Open(cm, 2);
-                cm.DocumentModel.DevicesCurrencyManager.Position = cm.DocumentModel.Devices.ToList().FindIndex(d => d.Id == 3);
-                form.vcGroupsTreeView.SelectedNode = form.vcGroupsTreeView.Nodes.Cast<TreeNode>().First(n => n.Text == "Group: 2");
-                form.vcCreateToolStripButton.PerformClick();
-                Assert.Equal(new byte[] { 3 }, Members(cm, 2, 2));
-                Assert.Equal("Group: 1,Node: 1;Group: 2,Node: 3", Tree(form));
-                form.vcGroupsTreeView.SelectedNode = form.vcGroupsTreeView.Nodes[1].Nodes[0];
-                form.vcRemoveToolStripButton.PerformClick();
-                Assert.Empty(Members(cm, 2, 2));
-                Assert.Equal("Group: 1,Node: 1;Group: 2", Tree(form));
-            }
-            finally
-            {
-                TestApp.Stop(cm);
-            }
+            AssociationsForm form = Open(2);
+            cm.DocumentModel.DevicesCurrencyManager.Position = cm.DocumentModel.Devices.ToList().FindIndex(d => d.Id == 3);
+            form.vcGroupsTreeView.SelectedNode = form.vcGroupsTreeView.Nodes.Cast<TreeNode>().First(n => n.Text == "Group: 2");
+            form.vcCreateToolStripButton.PerformClick();
+            Assert.Equal(new byte[] { 3 }, Members(2, 2));
+            Assert.Equal("Group: 1,Node: 1;Group: 2,Node: 3", Tree(form));
+            form.vcGroupsTreeView.SelectedNode = form.vcGroupsTreeView.Nodes[1].Nodes[0];
+            form.vcRemoveToolStripButton.PerformClick();
+            Assert.Empty(Members(2, 2));
+            Assert.Equal("Group: 1,Node: 1;Group: 2", Tree(form));
         }
 
         [Fact]
         public void SleepingNodesRequestIsQueuedNotSent()
         {
-            ControllerManager cm = TestApp.Start();
-            try
-            {
-                Open(cm, 4);
-                Assert.Equal("Get Associations", cm.FramesToSend[4].Single().ActionName);
-                Assert.Empty(cm.DocumentModel.AssociativeGroups);
-            }
-            finally
-            {
-                TestApp.Stop(cm);
-            }
+            Open(4);
+            Assert.Equal("Get Associations", cm.FramesToSend[4].Single().ActionName);
+            Assert.Empty(cm.DocumentModel.AssociativeGroups);
         }
     }
 }

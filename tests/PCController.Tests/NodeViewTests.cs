@@ -13,25 +13,6 @@ using Xunit;
 
 namespace Pridevex.PCController.Tests
 {
-    public abstract class ViewTest : IDisposable
-    {
-        protected readonly ControllerManager cm;
-        readonly List<string> log = new List<string>();
-        protected ViewTest()
-        {
-            cm = TestApp.Start();
-            cm.LogManager.MessageLogged += (s, e) => { lock (log) log.Add(e.Message); };
-        }
-        public void Dispose() => TestApp.Stop(cm);
-        protected static NodesViewActions Hal => CustomLoader.NodesViewActions;
-        protected IController C => cm.DocumentModel.Controller;
-        protected bool Logged(string text) { lock (log) return log.Any(m => m.Contains(text)); }
-        protected byte[] Ids => cm.DocumentModel.Devices.Select(d => d.Id).ToArray();
-        protected static string Text(TreeView t) => string.Join("|", t.Nodes.Cast<TreeNode>().SelectMany(Flat).Select(n => n.Text));
-        static IEnumerable<TreeNode> Flat(TreeNode n) => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Flat));
-        protected byte[] NetIds { get { C.GetNodes(); return C.IncludedNodes.Select(d => d.Id).ToArray(); } }
-    }
-
     public class NodeViewTests : ViewTest
     {
         NodeForm F => cm.NodeForm;
@@ -47,7 +28,7 @@ namespace Pridevex.PCController.Tests
             foreach (byte id in ids) Row(id).Selected = true;
         }
 
-        byte?[] Basic(params byte[] ids) => ids.Select(id => Hal.RequestData(C, id, new byte[] { 0x20, 0x02 }, 0x20, 0x03, 1000)?[2]).ToArray();
+        byte?[] Basic(params byte[] ids) => ids.Select(id => Get(id, 0x20, 0x02)?[2]).ToArray();
 
         [Fact]
         public void GridListsNodesTreeShowsSelected()

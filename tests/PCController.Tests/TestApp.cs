@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -7,6 +9,7 @@ using Pridevex.PCController.Controllers;
 using Pridevex.PCController.Properties;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.ZWaveHAL;
+using Pridevex.ZWave.ZWaveHAL.Actions;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -68,5 +71,27 @@ namespace Pridevex.PCController.Tests
             }
             return true;
         }
+    }
+
+    /// <summary>A test that runs against a started program and records what it logs.</summary>
+    public abstract class ViewTest : IDisposable
+    {
+        protected readonly ControllerManager cm;
+        readonly List<string> log = new List<string>();
+        protected ViewTest()
+        {
+            cm = TestApp.Start();
+            cm.LogManager.MessageLogged += (s, e) => { lock (log) log.Add(e.Message); };
+        }
+        public virtual void Dispose() => TestApp.Stop(cm);
+        protected static NodesViewActions Hal => CustomLoader.NodesViewActions;
+        protected IController C => cm.DocumentModel.Controller;
+        protected bool Logged(string text) { lock (log) return log.Any(m => m.Contains(text)); }
+        protected byte[] Ids => cm.DocumentModel.Devices.Select(d => d.Id).ToArray();
+        protected static string Text(TreeView t) => string.Join("|", t.Nodes.Cast<TreeNode>().SelectMany(Flat).Select(n => n.Text));
+        static IEnumerable<TreeNode> Flat(TreeNode n) => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Flat));
+        /// <summary>Sends a GET to the node and returns its report (the command after the GET).</summary>
+        protected byte[] Get(byte nodeId, params byte[] request) => Hal.RequestData(C, nodeId, request, request[0], (byte)(request[1] + 1), 1000);
+        protected byte[] NetIds { get { C.GetNodes(); return C.IncludedNodes.Select(d => d.Id).ToArray(); } }
     }
 }

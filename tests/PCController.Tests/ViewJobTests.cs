@@ -17,23 +17,16 @@ using Xunit;
 
 namespace Pridevex.PCController.Tests
 {
-    public class ViewJobTests : IDisposable
+    public class ViewJobTests : ViewTest
     {
-        readonly ControllerManager cm = TestApp.Start();
-        readonly List<string> log = new List<string>();
         string hexFile;
 
-        public ViewJobTests() { cm.LogManager.MessageLogged += (s, e) => { lock (log) log.Add(e.Message); }; }
-
-        public void Dispose()
+        public override void Dispose()
         {
             cm.Actions.PollFormActions.OnStopClick(null, null);
-            TestApp.Stop(cm);
+            base.Dispose();
             if (hexFile != null) File.Delete(hexFile);
         }
-
-        IController C => cm.DocumentModel.Controller;
-        bool Logged(string text) { lock (log) return log.Any(m => m.Contains(text)); }
 
         void SelectNodes(params byte[] ids)
         {
@@ -42,7 +35,7 @@ namespace Pridevex.PCController.Tests
                 row.Selected = ids.Contains(((IDeviceInfo)row.DataBoundItem).Id);
         }
 
-        static string Ids(ListView list) => string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+        static string Items(ListView list) => string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text));
 
         SetupRouteForm Route(byte source, byte destination)
         {
@@ -58,7 +51,7 @@ namespace Pridevex.PCController.Tests
         public void SetupRouteAssignThenDeleteChangesListeningSourcesReturnRoutes()
         {
             cm.ShowView(typeof(SetupRouteForm), true);
-            Assert.Equal("4|1,2,3,6,7", Ids(cm.SetupRouteForm.vcSourceListView) + "|" + Ids(cm.SetupRouteForm.vcDestinationListView));
+            Assert.Equal("4|1,2,3,6,7", Items(cm.SetupRouteForm.vcSourceListView) + "|" + Items(cm.SetupRouteForm.vcDestinationListView));
             cm.DocumentModel.RoutesCollection.AddSourceRoute(cm.DocumentModel.Devices.Single(d => d.Id == 2));
             SetupRouteForm f = Route(2, 3);
             f.vcAssignToolStripButton.PerformClick();
@@ -103,7 +96,7 @@ namespace Pridevex.PCController.Tests
         static string Meta(FirmwareUpdateForm f, params Control[] more) => string.Join("|", new[] { f.LabelInfo.Text.Split(':')[1] }
             .Concat(new Control[] { f.ManufacturerIdTextBox, f.FirmawareIdTextBox, f.ChecksumTextBox }.Concat(more).Select(c => c.Text)));
 
-        string Md(byte id) => string.Concat(CustomLoader.NodesViewActions.RequestData(C, id, new byte[] { 0x7A, 0x01 }, 0x7A, 0x02, 1000)
+        string Md(byte id) => string.Concat(Get(id, 0x7A, 0x01)
             .Skip(6).Take(2).Select(b => b.ToString("X2")));
 
         void SetHexFile(FirmwareUpdateForm f, int size)

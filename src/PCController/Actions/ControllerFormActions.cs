@@ -6,6 +6,7 @@ using Pridevex.Framework;
 using Pridevex.PCController.Classes;
 using Pridevex.PCController.Controllers;
 using Pridevex.PCController.Properties;
+using Pridevex.PCController.UI;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.Enums;
 using Pridevex.ZWave.ZWaveHAL;
@@ -45,8 +46,7 @@ namespace Pridevex.PCController.Actions
 
 		public void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
-			ControllerManager.MainForm.ControllerToolStripMenuItem.Checked = false;
-			ControllerManager.ControllerForm.Hide();
+			ControllerManager.ShowView(typeof(ControllerForm), false);
 			e.Cancel = true;
 		}
 
@@ -55,35 +55,35 @@ namespace Pridevex.PCController.Actions
 			OnDocumentModelStateChanged();
 		}
 
-		private delegate void OnDocumentModelStateChangedDelegate();
-
 		private void OnDocumentModelStateChanged()
 		{
-			if (ControllerManager.ControllerForm != null && !ControllerManager.ControllerForm.IsDisposed)
+			ControllerForm form = ControllerManager.ControllerForm;
+			if (form != null && !form.IsDisposed)
 			{
-				if (ControllerManager.ControllerForm.InvokeRequired)
+				if (form.InvokeRequired)
 				{
-					ControllerManager.ControllerForm.BeginInvoke(new OnDocumentModelStateChangedDelegate(OnDocumentModelStateChanged));
+					form.BeginInvoke(new MethodInvoker(OnDocumentModelStateChanged));
 					return;
 				}
 
 				IController controller = ControllerManager.DocumentModel.Controller;
-				ControllerManager.ControllerForm.vcResetToolStripButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.vcStartLearnModeToolStripButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.vcRequestUpdateToolStripButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.vcCreateNewPrimaryToolStripButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.vcShiftToolStripButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.vcCmdAssign.Enabled = controller != null;
-				ControllerManager.ControllerForm.controllerViewControl.vcSucRadioButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.controllerViewControl.vcSisRadioButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.controllerViewControl.vcNoneRadioButton.Enabled = controller != null;
-				ControllerManager.ControllerForm.controllerViewControl.vcBtnLoadCClassesFromDeviceMemory.Enabled = controller != null;
-				ControllerManager.ControllerForm.controllerViewControl.vcBtnSaveCClassesToDeviceMemory.Enabled = controller != null;
+				bool hasController = controller != null;
+				form.vcResetToolStripButton.Enabled = hasController;
+				form.vcStartLearnModeToolStripButton.Enabled = hasController;
+				form.vcRequestUpdateToolStripButton.Enabled = hasController;
+				form.vcCreateNewPrimaryToolStripButton.Enabled = hasController;
+				form.vcShiftToolStripButton.Enabled = hasController;
+				form.vcCmdAssign.Enabled = hasController;
+				form.controllerViewControl.vcSucRadioButton.Enabled = hasController;
+				form.controllerViewControl.vcSisRadioButton.Enabled = hasController;
+				form.controllerViewControl.vcNoneRadioButton.Enabled = hasController;
+				form.controllerViewControl.vcBtnLoadCClassesFromDeviceMemory.Enabled = hasController;
+				form.controllerViewControl.vcBtnSaveCClassesToDeviceMemory.Enabled = hasController;
 
-				TreeView tree = ControllerManager.ControllerForm.vcControllerInfoTreeView;
+				TreeView tree = form.vcControllerInfoTreeView;
 				tree.BeginUpdate();
 				tree.Nodes.Clear();
-				if (controller != null)
+				if (hasController)
 				{
 					tree.Nodes.Add("Home Id: " + Tools.GetHex(controller.HomeId));
 					tree.Nodes.Add("Node Id: " + controller.Id.ToString("000"));
@@ -101,9 +101,9 @@ namespace Pridevex.PCController.Actions
 
 					mNetworkRole = (controller.NetworkRole & ControllerRoles.SIS) != 0 ? ControllerRoles.SIS :
 						(controller.NetworkRole & ControllerRoles.SUC) != 0 ? ControllerRoles.SUC : ControllerRoles.NONE;
-					ControllerManager.ControllerForm.controllerViewControl.vcSucRadioButton.Checked = mNetworkRole == ControllerRoles.SUC;
-					ControllerManager.ControllerForm.controllerViewControl.vcSisRadioButton.Checked = mNetworkRole == ControllerRoles.SIS;
-					ControllerManager.ControllerForm.controllerViewControl.vcNoneRadioButton.Checked = mNetworkRole == ControllerRoles.NONE;
+					form.controllerViewControl.vcSucRadioButton.Checked = mNetworkRole == ControllerRoles.SUC;
+					form.controllerViewControl.vcSisRadioButton.Checked = mNetworkRole == ControllerRoles.SIS;
+					form.controllerViewControl.vcNoneRadioButton.Checked = mNetworkRole == ControllerRoles.NONE;
 				}
 				tree.EndUpdate();
 			}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Pridevex.PCController.Classes;
 using Pridevex.PCController.Controllers;
+using Pridevex.PCController.UI;
 using Pridevex.ZWave.ZWaveHAL;
 
 namespace Pridevex.PCController.Actions
@@ -29,8 +30,7 @@ namespace Pridevex.PCController.Actions
 
 		public void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
-			ControllerManager.MainForm.LogToolStripMenuItem.Checked = false;
-			ControllerManager.LogForm.Hide();
+			ControllerManager.ShowView(typeof(LogForm), false);
 			e.Cancel = true;
 		}
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Pridevex.PCController.Classes;
 using Pridevex.PCController.Controllers;
 using Pridevex.PCController.Models;
+using Pridevex.PCController.UI;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.ZWaveHAL;
 using Pridevex.ZWave.ZWaveHAL.Actions;
@@ -31,7 +32,6 @@ namespace Pridevex.PCController.Actions
 		{
 			NodesHAL = CustomLoader.NodesViewActions;
 			NodesHAL.Initialize(controller.LogManager, controller.ExceptionManager, controller.XmlDataManager);
-			ActionsHAL = NodesHAL;
 		}
 
 		#region Form Events
@@ -51,8 +51,7 @@ namespace Pridevex.PCController.Actions
 
 		public void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
-			ControllerManager.MainForm.PollToolStripMenuItem.Checked = false;
-			ControllerManager.PollForm.Hide();
+			ControllerManager.ShowView(typeof(PollForm), false);
 			e.Cancel = true;
 		}
 

@@ -6,6 +6,7 @@ using Pridevex.PCController.Classes;
 using Pridevex.PCController.Controllers;
 using Pridevex.PCController.Models;
 using Pridevex.PCController.Properties;
+using Pridevex.PCController.UI;
 using Pridevex.ZWave.Devices;
 
 namespace Pridevex.PCController.Actions
@@ -37,8 +38,7 @@ namespace Pridevex.PCController.Actions
 
 		public void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
-			ControllerManager.MainForm.TopologyMapToolStripMenuItem.Checked = false;
-			ControllerManager.RoutingTableForm.Hide();
+			ControllerManager.ShowView(typeof(RoutingTableForm), false);
 			e.Cancel = true;
 		}
 

@@ -33,7 +33,7 @@ namespace Pridevex.PCController.Classes
 
 		public override string ToString()
 		{
-			string text = string.IsNullOrEmpty(mPort.Caption) ? mPort.DeviceID : mPort.Caption;
+			string text = mPort.Caption;
 			if (mController != null && mController.Version != null)
 			{
 				text += string.Format(" [{0} {1}, Home Id: {2}]", mController.Version.Library, mController.Version, Tools.GetHex(mController.HomeId));

@@ -17,12 +17,11 @@ namespace Pridevex.PCController.Models.DataClassesForCommunication
 		/// </summary>
 		public static bool GetData(string store, string port, ref byte[] data)
 		{
-			foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
+			foreach (string entry in Entries(store))
 			{
-				int index = entry.IndexOf(ValueSeparator);
-				if (index > 0 && entry.Substring(0, index) == port)
+				if (PortOf(entry) == port)
 				{
-					data = Tools.FromHexString(entry.Substring(index + 1));
+					data = Tools.FromHexString(entry.Substring(port.Length + 1));
 					return true;
 				}
 			}
@@ -35,14 +34,28 @@ namespace Pridevex.PCController.Models.DataClassesForCommunication
 		public static string StoreData(string store, string port, byte[] data)
 		{
 			StringBuilder result = new StringBuilder();
-			foreach (string entry in (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries))
+			foreach (string entry in Entries(store))
 			{
-				int index = entry.IndexOf(ValueSeparator);
-				if (index > 0 && entry.Substring(0, index) != port)
+				string entryPort = PortOf(entry);
+				if (entryPort != null && entryPort != port)
 					result.Append(entry).Append(EntrySeparator);
 			}
 			result.Append(port).Append(ValueSeparator).Append(BitConverter.ToString(data).Replace("-", "")).Append(EntrySeparator);
 			return result.ToString();
+		}
+
+		private static string[] Entries(string store)
+		{
+			return (store ?? "").Split(new char[] { EntrySeparator }, StringSplitOptions.RemoveEmptyEntries);
+		}
+
+		/// <summary>
+		/// The port an entry "port=hex" is for; null for an entry without one.
+		/// </summary>
+		private static string PortOf(string entry)
+		{
+			int index = entry.IndexOf(ValueSeparator);
+			return index > 0 ? entry.Substring(0, index) : null;
 		}
 	}
 }

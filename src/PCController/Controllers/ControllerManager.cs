@@ -25,7 +25,6 @@ namespace Pridevex.PCController.Controllers
 		private readonly Dictionary<Type, DockableView> mViews = new Dictionary<Type, DockableView>();
 		private readonly Dictionary<Type, IViewDispatcher> mDispatchers = new Dictionary<Type, IViewDispatcher>();
 		private readonly Dictionary<Type, ToolStripMenuItem> mMenuItems = new Dictionary<Type, ToolStripMenuItem>();
-		private readonly List<IView> mBoundViews = new List<IView>();
 		private readonly Dictionary<byte, Queue<QueueAction>> mFramesToSend = new Dictionary<byte, Queue<QueueAction>>();
 		private readonly System.Windows.Forms.Timer mPollTimer = new System.Windows.Forms.Timer();
 		private readonly string mXmlFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZWave_cmd_classes.xml");
@@ -101,11 +100,8 @@ namespace Pridevex.PCController.Controllers
 			// hidden views are not children of the dock panel: dispose them with the main window
 			MainForm.Disposed += delegate
 			{
-				foreach (DockableView view in new List<DockableView>(mViews.Values))
-				{
-					if (view != null)
-						view.Dispose();
-				}
+				foreach (DockableView view in mViews.Values)
+					view.Dispose();
 			};
 			mPollTimer.Interval = 500;
 			mPollTimer.Tick += new EventHandler(OnPollTimerTick);
@@ -167,19 +163,16 @@ namespace Pridevex.PCController.Controllers
 		public CommandClassForm CommandClassForm
 		{
 			get { return (CommandClassForm)GetView(typeof(CommandClassForm)); }
-			set { SetView(typeof(CommandClassForm), value); }
 		}
 
 		public AssociationsForm AssociationsForm
 		{
 			get { return (AssociationsForm)GetView(typeof(AssociationsForm)); }
-			set { SetView(typeof(AssociationsForm), value); }
 		}
 
 		public SetupRouteForm SetupRouteForm
 		{
 			get { return (SetupRouteForm)GetView(typeof(SetupRouteForm)); }
-			set { SetView(typeof(SetupRouteForm), value); }
 		}
 
 		public LogForm LogForm
@@ -197,19 +190,16 @@ namespace Pridevex.PCController.Controllers
 		public ErttForm ErttForm
 		{
 			get { return (ErttForm)GetView(typeof(ErttForm)); }
-			set { SetView(typeof(ErttForm), value); }
 		}
 
 		public PollForm PollForm
 		{
 			get { return (PollForm)GetView(typeof(PollForm)); }
-			set { SetView(typeof(PollForm), value); }
 		}
 
 		public RoutingTableForm RoutingTableForm
 		{
 			get { return (RoutingTableForm)GetView(typeof(RoutingTableForm)); }
-			set { SetView(typeof(RoutingTableForm), value); }
 		}
 
 		private DockableView GetView(Type viewType)
@@ -225,17 +215,12 @@ namespace Pridevex.PCController.Controllers
 		private void SetView(Type viewType, DockableView view)
 		{
 			mViews[viewType] = view;
-			if (view != null && !mBoundViews.Contains(view))
+			mDispatchers[viewType].Bind(view, Actions, DocumentModel);
+			view.Disposed += delegate
 			{
-				mBoundViews.Add(view);
-				mDispatchers[viewType].Bind(view, Actions, DocumentModel);
-				view.Disposed += delegate
-				{
-					mBoundViews.Remove(view);
-					if (!MainForm.IsDisposed && !MainForm.Disposing)
-						mMenuItems[viewType].Checked = false;
-				};
-			}
+				if (!MainForm.IsDisposed && !MainForm.Disposing)
+					mMenuItems[viewType].Checked = false;
+			};
 		}
 
 		private static bool IsShown(DockableView view)

@@ -117,7 +117,7 @@ namespace Pridevex.PCController.Controls
 				foreach (TopologyMapItem item in mDataSource)
 				{
 					TopologyMapElement element = mElements.Find(delegate(TopologyMapElement x) { return x.Item == item; });
-					elements.Add(element ?? new TopologyMapElement(item, this));
+					elements.Add(element ?? new TopologyMapElement(item));
 				}
 			}
 			mElements.Clear();

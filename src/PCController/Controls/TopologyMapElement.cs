@@ -21,10 +21,9 @@ namespace Pridevex.PCController.Controls.Drawing
 
 		#endregion //Variables
 
-		public TopologyMapElement(TopologyMapItem item, TopologyMapCanvas site)
+		public TopologyMapElement(TopologyMapItem item)
 		{
 			mItem = item;
-			Site = site;
 			Label = item.Device.Id.ToString("000") + "\n" + item.Device.Type;
 			BackColor = item.GetColorByDeviceType();
 		}

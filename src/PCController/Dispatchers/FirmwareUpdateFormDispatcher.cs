@@ -50,8 +50,7 @@ namespace Pridevex.PCController.Dispatchers
 
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
-			mActions.ControllerManager.MainForm.FirmwareUpdateToolStripMenuItem.Checked = false;
-			((FirmwareUpdateForm)sender).Hide();
+			mActions.ControllerManager.ShowView(typeof(FirmwareUpdateForm), false);
 			e.Cancel = true;
 		}
 	}

@@ -21,19 +21,5 @@ namespace Pridevex.PCController.UI
 		}
 
 		#endregion //Constructors
-
-		#region View accessors
-
-		public Label vcProductNameLabel
-		{
-			get { return this.productNameLabel; }
-		}
-
-		public Label vcVersionLabel
-		{
-			get { return this.versionLabel; }
-		}
-
-		#endregion //View accessors
 	}
 }

@@ -21,11 +21,6 @@ namespace Pridevex.PCController.UI
 
 		#region View accessors
 
-		public Label vcMessageLabel
-		{
-			get { return this.messageLabel; }
-		}
-
 		public Button vcCancelButton
 		{
 			get { return this.cancelButton; }

@@ -88,7 +88,7 @@ namespace Pridevex.PCController.UI
 			this.refreshButton.TabIndex = 3;
 			this.refreshButton.Text = "Refresh";
 			this.refreshButton.UseVisualStyleBackColor = true;
-			this.refreshButton.Click += new System.EventHandler(this.refreshButton_Click);
+			this.refreshButton.Click += new System.EventHandler(this.SettingsForm_Load);
 			// 
 			// uriLabel
 			// 

@@ -52,16 +52,6 @@ namespace Pridevex.PCController.UI
 			get { return this.delayToggleBasicGetNumericUpDown; }
 		}
 
-		public Button DetectButton
-		{
-			get { return this.detectButton; }
-		}
-
-		public Button RefreshButton
-		{
-			get { return this.refreshButton; }
-		}
-
 		/// <summary>
 		/// DeviceID of the selected port, null when no port is selected.
 		/// </summary>
@@ -79,12 +69,6 @@ namespace Pridevex.PCController.UI
 		#region Event Handlers
 
 		private void SettingsForm_Load(object sender, EventArgs e)
-		{
-			if (OnLoadInterfaces != null)
-				OnLoadInterfaces(this, EventArgs.Empty);
-		}
-
-		private void refreshButton_Click(object sender, EventArgs e)
 		{
 			if (OnLoadInterfaces != null)
 				OnLoadInterfaces(this, EventArgs.Empty);

@@ -18,10 +18,5 @@ namespace Pridevex.Framework.Diagnostics
 			get { return mCaption; }
 			set { mCaption = value; }
 		}
-
-		public override string ToString()
-		{
-			return mCaption;
-		}
 	}
 }

@@ -71,11 +71,6 @@ namespace Pridevex.ZWave.Application
 		{
 			Defines = new List<Define>();
 		}
-
-		public override string ToString()
-		{
-			return Text;
-		}
 	}
 
 	/// <summary>A named value of a parameter (the flag mask for a BITMASK).</summary>
@@ -83,10 +78,5 @@ namespace Pridevex.ZWave.Application
 	{
 		public byte KeyId { get; set; }
 		public string Name { get; set; }
-
-		public override string ToString()
-		{
-			return Name;
-		}
 	}
 }

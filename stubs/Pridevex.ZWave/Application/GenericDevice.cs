@@ -14,11 +14,6 @@ namespace Pridevex.ZWave.Application
 		{
 			SpecificDevice = new List<SpecificDevice>();
 		}
-
-		public override string ToString()
-		{
-			return Name;
-		}
 	}
 
 	public class SpecificDevice
@@ -26,10 +21,5 @@ namespace Pridevex.ZWave.Application
 		public byte KeyId { get; set; }
 		public string Name { get; set; }
 		public string Text { get; set; }
-
-		public override string ToString()
-		{
-			return Name;
-		}
 	}
 }

@@ -27,7 +27,6 @@ namespace Pridevex.ZWave.Application
 
 	public class CommandValue
 	{
-		public Command CommandDefinition { get; set; }
 		public List<ParamValue> ParamValues { get; set; }
 
 		public CommandValue()
@@ -38,9 +37,6 @@ namespace Pridevex.ZWave.Application
 
 	public class CommandClassValue
 	{
-		public CommandClass CommandClassDefinition { get; set; }
 		public CommandValue CommandValue { get; set; }
-		/// <summary>The parsed payload: [command class, command, parameters...].</summary>
-		public byte[] Data { get; set; }
 	}
 }

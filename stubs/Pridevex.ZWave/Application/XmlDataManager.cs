@@ -12,10 +12,6 @@ namespace Pridevex.ZWave
 		private List<GenericDevice> mGenericDevices = new List<GenericDevice>();
 		private List<CommandClass> mCommandClasses = new List<CommandClass>();
 
-		public XmlDataManager()
-		{
-		}
-
 		/// <summary>Reads the definitions file, replacing the definitions read before.</summary>
 		public void Load(string fileName)
 		{
@@ -106,26 +102,29 @@ namespace Pridevex.ZWave
 		public void ParseApplicationObject(byte[] payload, ref CommandClassValue[] values)
 		{
 			values = null;
-			if (payload == null || payload.Length < 2)
+			Command cmd = payload != null && payload.Length >= 2 ? FindCommand(payload[0], payload[1]) : null;
+			if (cmd != null)
 			{
-				return;
+				CommandClassValue ccValue = new CommandClassValue();
+				ccValue.CommandValue = new CommandValue();
+				ccValue.CommandValue.ParamValues = ParseParams(cmd.Param, payload);
+				values = new CommandClassValue[] { ccValue };
 			}
-			List<CommandClass> classes = FindCommandClasses(payload[0]);
+		}
+
+		/// <summary>The command as the highest version of the class that knows it defines it; null if none does.</summary>
+		internal Command FindCommand(byte classKey, byte commandKey)
+		{
+			List<CommandClass> classes = FindCommandClasses(classKey);
 			for (int i = classes.Count - 1; i >= 0; i--)
 			{
-				Command cmd = classes[i].Command.Find(delegate(Command c) { return c.KeyId == payload[1]; });
+				Command cmd = classes[i].Command.Find(delegate(Command c) { return c.KeyId == commandKey; });
 				if (cmd != null)
 				{
-					CommandClassValue ccValue = new CommandClassValue();
-					ccValue.CommandClassDefinition = classes[i];
-					ccValue.Data = payload;
-					ccValue.CommandValue = new CommandValue();
-					ccValue.CommandValue.CommandDefinition = cmd;
-					ccValue.CommandValue.ParamValues = ParseParams(cmd.Param, payload);
-					values = new CommandClassValue[] { ccValue };
-					return;
+					return cmd;
 				}
 			}
+			return null;
 		}
 
 		private List<ParamValue> ParseParams(List<Param> parameters, byte[] payload)

@@ -100,7 +100,7 @@ namespace Pridevex.ZWave.Devices
 
 		public bool IsSupportedSerialApiCommand(byte functionId)
 		{
-			return Read(m => functionId == ZWaveDefinitions.FUNC_ID_ZW_SERIAL_API_TEST ? m.SerialApiTest : Enum.IsDefined(typeof(FunctionIDs), functionId));
+			return Read(m => functionId != ZWaveDefinitions.FUNC_ID_ZW_SERIAL_API_TEST || m.SerialApiTest);
 		}
 
 		#endregion
@@ -119,11 +119,6 @@ namespace Pridevex.ZWave.Devices
 				SimulatedHardware.Post(() => RaiseApplicationCommand(nodeId, command));
 			}
 			return status;
-		}
-
-		public TransmitStatuses SendDataMeta(byte nodeId, byte[] data, TransmitOptions txOptions)
-		{
-			return SendData(nodeId, data, txOptions);
 		}
 
 		internal TransmitStatuses Exchange(byte nodeId, byte[] data, List<byte[]> answers, List<byte[]> later)
@@ -353,7 +348,7 @@ namespace Pridevex.ZWave.Devices
 		{
 			Do(m =>
 			{
-				SimNode own = m.Find(m.NodeId) ?? new SimNode { Basic = 0x02, Generic = 0x02, Specific = 0x01 };
+				SimNode own = m.Own();
 				own.Id = 1;
 				own.Range.Clear();
 				own.Neighbours.Clear();
@@ -378,7 +373,7 @@ namespace Pridevex.ZWave.Devices
 				SimLearnNetwork learn = m.Learn;
 				if (learn == null) return (byte)0;
 				m.Learn = null;
-				SimNode own = m.Find(m.NodeId) ?? new SimNode { Basic = 0x02, Generic = 0x02, Specific = 0x01 };
+				SimNode own = m.Own();
 				own.Id = learn.NodeId;
 				own.ReturnRoutes.Clear();
 				own.Range = new HashSet<byte>(learn.Nodes.Values.Where(n => n.Range.Contains(learn.NodeId)).Select(n => n.Id));

@@ -12,7 +12,6 @@ namespace Pridevex.ZWave.Devices
 
 		public byte Id { get; set; }
 		public string Type { get; set; }
-		public byte Basic { get; set; }
 		public byte Generic { get; set; }
 		public byte Specific { get; set; }
 		public byte Capability { get; set; }

@@ -24,7 +24,6 @@ namespace Pridevex.ZWave.Devices
 
 		/// <summary>Sends an application command to a node and returns the transmit status.</summary>
 		TransmitStatuses SendData(byte nodeId, byte[] data, TransmitOptions txOptions);
-		TransmitStatuses SendDataMeta(byte nodeId, byte[] data, TransmitOptions txOptions);
 		/// <summary>Raised for each application command a node sends to the controller (reports, wake-up notifications).</summary>
 		event ApplicationCommandHandler ApplicationCommandReceived;
 
@@ -72,7 +71,6 @@ namespace Pridevex.ZWave.Devices
 	{
 		byte Id { get; }
 		string Type { get; set; }
-		byte Basic { get; }
 		byte Generic { get; }
 		byte Specific { get; }
 		byte Capability { get; }

@@ -37,6 +37,12 @@ namespace Pridevex.ZWave.Simulation
 			return Nodes.TryGetValue(id, out node) ? node : null;
 		}
 
+		/// <summary>The controller's own node; a new static controller node when the network lacks it.</summary>
+		public SimNode Own()
+		{
+			return Find(NodeId) ?? new SimNode { Id = NodeId, Basic = 0x02, Generic = 0x02, Specific = 0x01 };
+		}
+
 		/// <summary>Delivers a frame to a node (0xFF: to every node) and lets it act.</summary>
 		public TransmitStatuses Deliver(byte nodeId, byte[] data, List<byte[]> answers, List<byte[]> later)
 		{

@@ -37,7 +37,7 @@ namespace Pridevex.ZWave.Simulation
 		{
 			return new DeviceInfo
 			{
-				Id = Id, Basic = Basic, Generic = Generic, Specific = Specific, Security = Security,
+				Id = Id, Generic = Generic, Specific = Specific, Security = Security,
 				Capability = (byte)((Listening ? 0x80 : 0x00) | 0x53), IsListening = Listening,
 				SupportedCommandClasses = (byte[])Classes.Clone()
 			};
@@ -80,7 +80,7 @@ namespace Pridevex.ZWave.Simulation
 					if (cmd == 0x01) answers.Add(new byte[] { 0x5E, 0x02, 0x01, (byte)RoleType, 0x00 });
 					break;
 				case 0x56: // CRC_16_ENCAP: acts on the inner command only when the CRC is right
-					if (cmd == 0x01 && f.Length >= 6 && Crc16.Compute(f, 0, f.Length - 2) == U16(f, f.Length - 2))
+					if (cmd == 0x01 && f.Length >= 6 && CrcOk(f))
 					{
 						byte[] inner = new byte[f.Length - 4];
 						Array.Copy(f, 2, inner, 0, inner.Length);
@@ -168,7 +168,7 @@ namespace Pridevex.ZWave.Simulation
 				case 0x06: // REPORT (fragment)
 					if (mFwImage == null || f.Length < 6) return;
 					int number = ((f[2] & 0x7F) << 8) | f[3];
-					if (Crc16.Compute(f, 0, f.Length - 2) != U16(f, f.Length - 2) || number > mFwNext)
+					if (!CrcOk(f) || number > mFwNext)
 					{
 						later.Add(FragmentGet());
 						return;
@@ -193,6 +193,9 @@ namespace Pridevex.ZWave.Simulation
 		private byte[] FragmentGet() { return new byte[] { 0x7A, 0x05, 0x01, (byte)((mFwNext >> 8) & 0x7F), (byte)mFwNext }; }
 
 		private static ushort U16(byte[] f, int i) { return (ushort)((f[i] << 8) | f[i + 1]); }
+
+		/// <summary>True when the frame ends with the CRC-16 of the bytes before it.</summary>
+		private static bool CrcOk(byte[] f) { return Crc16.Compute(f, 0, f.Length - 2) == U16(f, f.Length - 2); }
 
 		private static void AddU16(List<byte> list, ushort value) { list.Add((byte)(value >> 8)); list.Add((byte)value); }
 	}

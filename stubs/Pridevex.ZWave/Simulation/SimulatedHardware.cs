@@ -162,8 +162,7 @@ namespace Pridevex.ZWave.Devices
 			m.SucIsSis = Bool(e, "sis", false);
 			m.SerialApiTest = Bool(e, "serialApiTest", false);
 			m.Nodes = ReadNodes(e.Elements("node"), m.NodeId);
-			if (m.NodeId != 0 && m.Find(m.NodeId) == null)
-				m.Nodes[m.NodeId] = new SimNode { Id = m.NodeId, Basic = 0x02, Generic = 0x02, Specific = 0x01 };
+			if (m.NodeId != 0) m.Nodes[m.NodeId] = m.Own();
 			if (e.Element("include") != null)
 				m.Waiting = e.Element("include").Elements("node").Select(ReadNode).ToList();
 			XElement learn = e.Element("learn");

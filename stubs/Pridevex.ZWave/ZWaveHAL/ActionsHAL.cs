@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Pridevex.ZWave.Devices;
 using Pridevex.ZWave.Enums;
 using Pridevex.ZWave.Events;
+using Pridevex.ZWave.Simulation;
 using Pridevex.ZWave.ZWaveHAL.ZWaveTables;
 
 namespace Pridevex.ZWave.ZWaveHAL
@@ -21,7 +22,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 		private static readonly List<IController> sAttachedControllers = new List<IController>();
 
 		private LogManager mLogManager;
-		private ExceptionManager mExceptionManager;
 		private XmlDataManager mXmlDataManager;
 
 		/// <summary>Application commands from nodes that no request of any ActionsHAL waits for (CustomLoader handles them).</summary>
@@ -30,10 +30,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 		public AddQueueCommandDelegate AddQueueCommandCallback { get; set; }
 		/// <summary>Called when a node sends WAKE_UP_NOTIFICATION: the program runs the node's queued actions.</summary>
 		public ExecuteQueueCommandDelegate ExecuteQueueCommandCallback { get; set; }
-
-		protected LogManager LogManager { get { return mLogManager; } }
-		protected ExceptionManager ExceptionManager { get { return mExceptionManager; } }
-		protected XmlDataManager XmlDataManager { get { return mXmlDataManager; } }
 
 		/// <summary>Transmit options of every send.</summary>
 		protected virtual TransmitOptions TxOptions
@@ -44,7 +40,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 		public void Initialize(LogManager logManager, ExceptionManager exceptionManager, XmlDataManager xmlDataManager)
 		{
 			mLogManager = logManager;
-			mExceptionManager = exceptionManager;
 			mXmlDataManager = xmlDataManager;
 		}
 
@@ -94,29 +89,36 @@ namespace Pridevex.ZWave.ZWaveHAL
 		/// <summary>CRC-16/CCITT (polynomial 0x1021, initial value 0x1D0F), the Z-Wave CRC.</summary>
 		public short CalcCrc16(List<byte> data)
 		{
-			ushort crc = 0x1D0F;
-			foreach (byte b in data)
-			{
-				crc ^= (ushort)(b << 8);
-				for (int i = 0; i < 8; i++)
-				{
-					crc = (crc & 0x8000) != 0 ? (ushort)((crc << 1) ^ 0x1021) : (ushort)(crc << 1);
-				}
-			}
-			return (short)crc;
+			return (short)Crc16.Compute(data.ToArray(), 0, data.Count);
+		}
+
+		/// <summary>Appends the frame's CRC-16, most significant byte first.</summary>
+		protected void AddCrc16(List<byte> frame)
+		{
+			short crc = CalcCrc16(frame);
+			frame.Add((byte)(crc >> 8));
+			frame.Add((byte)crc);
 		}
 
 		protected TransmitStatuses LogTransmitStatus(byte nodeId, TransmitStatuses status)
 		{
-			if (status == TransmitStatuses.TransmitOk)
+			LogResult(status == TransmitStatuses.TransmitOk, string.Format("Node {0}: transmit complete OK.", nodeId),
+				string.Format("Node {0}: transmit failed ({1}).", nodeId, status));
+			return status;
+		}
+
+		/// <summary>Logs the message when done, else the failure; returns done.</summary>
+		protected bool LogResult(bool done, string message, string failure)
+		{
+			if (done)
 			{
-				Log(string.Format("Node {0}: transmit complete OK.", nodeId));
+				Log(message);
 			}
 			else
 			{
-				LogFailure(string.Format("Node {0}: transmit failed ({1}).", nodeId, status));
+				LogFailure(failure);
 			}
-			return status;
+			return done;
 		}
 
 		/// <summary>A listening node, one whose queue is overridden, or a FLiRS node (Security 0x20 / 0x40) is reachable now.</summary>

@@ -25,7 +25,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 		private IController mController;
 		private LogManager mLogManager;
 		private ExceptionManager mExceptionManager;
-		private XmlDataManager mXmlDataManager;
 
 		private CustomLoader()
 		{
@@ -75,7 +74,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 			mController = controller;
 			mLogManager = logManager;
 			mExceptionManager = exceptionManager;
-			mXmlDataManager = xmlDataManager;
 			ActionsHAL.UnclaimedCommandReceived -= OnUnclaimedCommandReceived;
 			ActionsHAL.UnclaimedCommandReceived += OnUnclaimedCommandReceived;
 			ActionsHAL.Attach(controller);

@@ -25,10 +25,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 		private readonly object mLock = new object();
 		private StreamWriter mWriter;
 
-		public LogManager()
-		{
-		}
-
 		/// <summary>Raised for every message logged.</summary>
 		public event EventHandler<LogMessageEventArgs> MessageLogged;
 

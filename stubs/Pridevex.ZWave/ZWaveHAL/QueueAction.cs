@@ -13,7 +13,6 @@ namespace Pridevex.ZWave.ZWaveHAL
 			IsCancelable = isCancelable;
 			CommandId = commandId;
 			ActionName = actionName;
-			TimeoutMs = timeoutMs;
 		}
 
 		public Delegate Action { get; private set; }
@@ -22,12 +21,5 @@ namespace Pridevex.ZWave.ZWaveHAL
 		public bool IsCancelable { get; private set; }
 		public byte CommandId { get; private set; }
 		public string ActionName { get; private set; }
-		public int TimeoutMs { get; private set; }
-
-		/// <summary>Runs the action with its arguments and returns its result.</summary>
-		public object Execute()
-		{
-			return Action.DynamicInvoke(Args);
-		}
 	}
 }

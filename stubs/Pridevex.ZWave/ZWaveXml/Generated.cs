@@ -11,14 +11,9 @@ namespace Pridevex.ZWave.ZWaveXml.Generated
 			public byte value;
 
 			/// <summary>The frame [COMMAND_CLASS_BASIC, BASIC_SET, value].</summary>
-			public byte[] ToByteArray()
-			{
-				return new byte[] { COMMAND_CLASS_BASIC.ID, ID, value };
-			}
-
 			public static implicit operator byte[](BASIC_SET command)
 			{
-				return command.ToByteArray();
+				return new byte[] { COMMAND_CLASS_BASIC.ID, ID, command.value };
 			}
 		}
 	}

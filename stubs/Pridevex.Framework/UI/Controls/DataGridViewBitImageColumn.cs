@@ -1,6 +1,5 @@
 // Stand-in for the maker's framework library (Pridevex.Framework.UI.Controls), which cannot be had here: a read-only
-// grid column for a bool value; a true cell shows Images.Images[TrueImageIndex] (a check mark without an image), a
-// false cell stays empty.
+// grid column for a bool value; a true cell shows Images.Images[TrueImageIndex], a false cell stays empty.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -45,18 +44,9 @@ namespace Pridevex.Framework.UI.Controls
 			if (!(value is bool) || !(bool)value)
 				return;
 
-			DataGridViewBitImageColumn column = OwningColumn as DataGridViewBitImageColumn;
-			ImageList images = column != null ? column.Images : null;
-			if (images != null && column.TrueImageIndex >= 0 && column.TrueImageIndex < images.Images.Count)
-			{
-				Image image = images.Images[column.TrueImageIndex];
-				graphics.DrawImage(image, cellBounds.X + (cellBounds.Width - image.Width) / 2, cellBounds.Y + (cellBounds.Height - image.Height) / 2, image.Width, image.Height);
-			}
-			else
-			{
-				TextRenderer.DrawText(graphics, "\u2713", cellStyle.Font, cellBounds, cellStyle.ForeColor,
-					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
-			}
+			DataGridViewBitImageColumn column = (DataGridViewBitImageColumn)OwningColumn;
+			Image image = column.Images.Images[column.TrueImageIndex];
+			graphics.DrawImage(image, cellBounds.X + (cellBounds.Width - image.Width) / 2, cellBounds.Y + (cellBounds.Height - image.Height) / 2, image.Width, image.Height);
 		}
 	}
 }

@@ -95,14 +95,8 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 			if (SendCommand(controller, sourceId, new byte[] { (byte)CommandClasses.ASSOCIATION, ASSOCIATION_SET, groupId, targetId }, SubstituteModes.OverrideCommandQueue) == TransmitStatuses.TransmitOk
 				&& assignRoute)
 			{
-				if (controller.AssignReturnRoute(sourceId, targetId))
-				{
-					Log(string.Format("Return route Node {0} -> Node {1} assigned.", sourceId, targetId));
-				}
-				else
-				{
-					LogFailure(string.Format("Assign return route Node {0} -> Node {1} did not succeed.", sourceId, targetId));
-				}
+				LogResult(controller.AssignReturnRoute(sourceId, targetId), string.Format("Return route Node {0} -> Node {1} assigned.", sourceId, targetId),
+					string.Format("Assign return route Node {0} -> Node {1} did not succeed.", sourceId, targetId));
 			}
 			ReadGroup(controller, sourceId, groupId);
 		}
@@ -112,14 +106,8 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 			if (SendCommand(controller, sourceId, new byte[] { (byte)CommandClasses.ASSOCIATION, ASSOCIATION_REMOVE, groupId, nodeId }, SubstituteModes.OverrideCommandQueue) == TransmitStatuses.TransmitOk
 				&& assignRoute)
 			{
-				if (controller.DeleteReturnRoute(sourceId))
-				{
-					Log(string.Format("Return routes of Node {0} deleted.", sourceId));
-				}
-				else
-				{
-					LogFailure(string.Format("Delete return routes of Node {0} did not succeed.", sourceId));
-				}
+				LogResult(controller.DeleteReturnRoute(sourceId), string.Format("Return routes of Node {0} deleted.", sourceId),
+					string.Format("Delete return routes of Node {0} did not succeed.", sourceId));
 			}
 			ReadGroup(controller, sourceId, groupId);
 		}

@@ -24,7 +24,7 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 		public TransmitStatuses SendMetaCommand(IController controller, IDeviceInfo device, byte[] data)
 		{
 			Log(string.Format("Send meta data to Node {0}: {1}", device.Id, CommandNames.Hex(data, 0)));
-			return LogTransmitStatus(device.Id, controller.SendDataMeta(device.Id, data, TxOptions));
+			return LogTransmitStatus(device.Id, controller.SendData(device.Id, data, TxOptions));
 		}
 
 		/// <summary>Sends the command in CRC_16_ENCAP: 0x56 0x01 data CRC-16 (over 0x56 0x01 data, most significant byte first).</summary>
@@ -34,9 +34,7 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 			frame.Add((byte)CommandClasses.CRC_16_ENCAP);
 			frame.Add(0x01);
 			frame.AddRange(data);
-			short crc = CalcCrc16(frame);
-			frame.Add((byte)(crc >> 8));
-			frame.Add((byte)crc);
+			AddCrc16(frame);
 			return SendCommand(controller, device.Id, frame.ToArray(), SubstituteModes.Off);
 		}
 	}

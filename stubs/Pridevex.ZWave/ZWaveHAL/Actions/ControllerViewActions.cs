@@ -235,9 +235,7 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 			frame.Add((byte)((isLast ? 0x80 : 0x00) | ((number >> 8) & 0x7F)));
 			frame.Add((byte)number);
 			frame.AddRange(Slice(flashData, offset, Math.Min(fragmentSize, flashData.Length - offset)));
-			short crc = CalcCrc16(frame);
-			frame.Add((byte)(crc >> 8));
-			frame.Add((byte)crc);
+			AddCrc16(frame);
 			SendCommand(controller, nodeId, frame.ToArray(), SubstituteModes.OverrideCommandQueue);
 			FirmwareMDUpdateProgressChangedEventArgs progress = new FirmwareMDUpdateProgressChangedEventArgs();
 			progress.Minimum = 0;

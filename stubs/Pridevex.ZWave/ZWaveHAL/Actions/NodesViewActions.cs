@@ -59,14 +59,7 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 		public byte RemoveNodeAction(IController controller)
 		{
 			byte removed = controller.RemoveNodeFromNetwork();
-			if (removed > 0)
-			{
-				Log(string.Format("Node {0} excluded.", removed));
-			}
-			else
-			{
-				LogFailure("Remove Node: no node answered.");
-			}
+			LogResult(removed > 0, string.Format("Node {0} excluded.", removed), "Remove Node: no node answered.");
 			return removed;
 		}
 
@@ -97,14 +90,7 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 		public IDeviceInfo ReplaceFailedNodeAction(IController controller, byte nodeId)
 		{
 			IDeviceInfo replaced = controller.ReplaceFailedNode(nodeId);
-			if (replaced != null)
-			{
-				Log(string.Format("Failed Node {0} replaced.", nodeId));
-			}
-			else
-			{
-				LogFailure(string.Format("Replace Failed Node {0} did not succeed.", nodeId));
-			}
+			LogResult(replaced != null, string.Format("Failed Node {0} replaced.", nodeId), string.Format("Replace Failed Node {0} did not succeed.", nodeId));
 			return replaced;
 		}
 
@@ -117,16 +103,8 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 
 		public bool RemoveFailedNodeAction(IController controller, byte nodeId)
 		{
-			bool removed = controller.RemoveFailedNode(nodeId);
-			if (removed)
-			{
-				Log(string.Format("Failed Node {0} removed.", nodeId));
-			}
-			else
-			{
-				LogFailure(string.Format("Remove Failed Node {0} did not succeed.", nodeId));
-			}
-			return removed;
+			return LogResult(controller.RemoveFailedNode(nodeId), string.Format("Failed Node {0} removed.", nodeId),
+				string.Format("Remove Failed Node {0} did not succeed.", nodeId));
 		}
 
 		/// <summary>Sends WAKE_UP_INTERVAL_SET now to a reachable node (returns null); for a sleeping node returns the action for the caller to queue.</summary>
@@ -160,14 +138,9 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 		/// <summary>Makes the node the SUC (isSis = 0) or the SIS (isSis = 1).</summary>
 		public void SetSucNodeId(IController controller, IDeviceInfo device, byte isSis)
 		{
-			if (controller.SetSucNodeId(device.Id, true, isSis == 1))
-			{
-				Log(string.Format("Node {0} set as {1}.", device.Id, isSis == 1 ? "SIS" : "SUC"));
-			}
-			else
-			{
-				LogFailure(string.Format("Set {0} on Node {1} did not succeed.", isSis == 1 ? "SIS" : "SUC", device.Id));
-			}
+			string role = isSis == 1 ? "SIS" : "SUC";
+			LogResult(controller.SetSucNodeId(device.Id, true, isSis == 1), string.Format("Node {0} set as {1}.", device.Id, role),
+				string.Format("Set {0} on Node {1} did not succeed.", role, device.Id));
 		}
 
 		public void NopAction(IController controller, byte nodeId, string errorMessage)
