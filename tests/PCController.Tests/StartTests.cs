@@ -59,5 +59,22 @@ namespace Pridevex.PCController.Tests
                 TestApp.Stop(cm);
             }
         }
+
+        [Fact]
+        public void LogViewShowsLinesLoggedOnOtherThreads()
+        {
+            ControllerManager cm = TestApp.Start();
+            try
+            {
+                System.Threading.Thread worker = new System.Threading.Thread(() => cm.LogManager.LogMessage("from the worker"));
+                worker.Start();
+                worker.Join();
+                Assert.True(TestApp.WaitFor(() => cm.LogForm.vcLogListBox.Items.Cast<object>().Last().ToString().EndsWith("from the worker")));
+            }
+            finally
+            {
+                TestApp.Stop(cm);
+            }
+        }
     }
 }

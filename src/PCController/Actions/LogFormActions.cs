@@ -44,19 +44,16 @@ namespace Pridevex.PCController.Actions
 			{
 				mLines.Add(e.Time.ToString("HH:mm:ss.fff") + (e.IsFailure ? "  FAILED: " : "  ") + e.Message);
 			}
-			if (ControllerManager.LogForm != null && !ControllerManager.LogForm.IsDisposed && ControllerManager.LogForm.IsHandleCreated)
-			{
-				if (ControllerManager.LogForm.InvokeRequired)
-					ControllerManager.LogForm.BeginInvoke(new MethodInvoker(ShowPendingLines));
-				else
-					ShowPendingLines();
-			}
+			// lines logged on other threads wait for the poll timer: one posted call per line would starve the message loop
+			if (ControllerManager.LogForm != null && !ControllerManager.LogForm.IsDisposed && ControllerManager.LogForm.IsHandleCreated
+				&& !ControllerManager.LogForm.InvokeRequired)
+				ShowPendingLines();
 		}
 
 		/// <summary>
 		/// Appends the lines the list box does not show yet.
 		/// </summary>
-		private void ShowPendingLines()
+		internal void ShowPendingLines()
 		{
 			ListBox listBox = ControllerManager.LogForm.vcLogListBox;
 			lock (mLines)

@@ -256,6 +256,8 @@ namespace Pridevex.PCController.Controllers
 				Actions.ErttFormActions.PollTimerTick();
 			if (FirmwareUpdateForm != null)
 				Actions.FirmwareUpdateFormActions.PollTimerTick();
+			if (LogForm != null && !LogForm.IsDisposed && LogForm.IsHandleCreated)
+				Actions.LogFormActions.ShowPendingLines();
 		}
 
 		#endregion //Views

@@ -14,6 +14,8 @@ namespace Pridevex.ZWave.Devices
 	public class Controller : IController
 	{
 		private static readonly Random sRandom = new Random();
+		/// <summary>A real radio's time to transmit a frame and wait for its acknowledgement.</summary>
+		private const int FrameTimeMs = 10;
 		private SimModule mModule;
 		private TestRun mTest;
 
@@ -123,6 +125,7 @@ namespace Pridevex.ZWave.Devices
 
 		internal TransmitStatuses Exchange(byte nodeId, byte[] data, List<byte[]> answers, List<byte[]> later)
 		{
+			Thread.Sleep(FrameTimeMs);
 			return Read(m => m.Deliver(nodeId, data, answers, later));
 		}
 
