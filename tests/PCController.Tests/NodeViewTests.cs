@@ -93,6 +93,9 @@ namespace Pridevex.PCController.Tests
             Assert.True(cm.FramesToSend.ContainsKey(4));
             Assert.True(TestApp.WaitFor(() => Logged("Node 4: node information received")));
             Assert.Empty(cm.FramesToSend);
+            cm.DocumentModel.Devices.Remove(cm.DocumentModel.Devices.Single(d => d.Id == 3));
+            Hal.NodeInfoAction(C, 3, null); // info of a node the list no longer holds replaces no other node
+            Assert.Equal(new byte[] { 1, 2, 4, 6, 7 }, Ids);
         }
 
         [Fact]
@@ -153,6 +156,8 @@ namespace Pridevex.PCController.Tests
         public void WakeUpIntervalCheckedAndQueued()
         {
             Select(4);
+            F.vcWakeUpIntervalToolStripTextBox.Text = "";
+            F.vcSetWakeUpIntervalToolStripButton.PerformClick();
             F.vcWakeUpIntervalToolStripTextBox.Text = "279620";
             F.vcSetWakeUpIntervalToolStripButton.PerformClick();
             Assert.Empty(cm.FramesToSend);

@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Windows.Forms;
 using Pridevex.PCController.Controllers;
+using Pridevex.PCController.UI;
 using Xunit;
 
 namespace Pridevex.PCController.Tests
@@ -34,6 +36,30 @@ namespace Pridevex.PCController.Tests
                 Assert.NotNull(slave);
                 Assert.False(cm.Actions.MainFormActions.IsControllerLibrary(slave.Version.Library));
                 Assert.Null(cm.DocumentModel.Controller);
+            }
+            finally
+            {
+                TestApp.Stop(cm);
+            }
+        }
+
+        [Fact]
+        public void SettingsDetectThenCancelLeavesTheControllerOpen()
+        {
+            ControllerManager cm = TestApp.Start();
+            try
+            {
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    timer.Stop();
+                    SettingsForm settings = Application.OpenForms.OfType<SettingsForm>().Single();
+                    ((Button)settings.Controls.Find("detectButton", true)[0]).PerformClick();
+                    settings.Close();
+                };
+                timer.Start();
+                cm.MainForm.SettingsToolStripMenuItem.PerformClick();
+                Assert.NotEqual(Pridevex.ZWave.Enums.ConnectionStatuses.Closed, cm.DocumentModel.Controller.ConnectionStatus);
             }
             finally
             {

@@ -75,8 +75,11 @@ namespace Pridevex.PCController.Tests
             Assert.Equal("Command Queue: 3", cm.MainForm.LabelCommandQueueText);
             Assert.True(Logged("Assign Return Route added to command queue for Node 4."));
             Assert.Empty(C.GetReturnRoutes(4));
+            cm.DocumentModel.RoutesCollection.AddSourceRoute(cm.DocumentModel.Devices.Single(d => d.Id == 2));
+            Route(2, 3); // the waiting requests keep the nodes selected when they were queued
             Assert.True(TestApp.WaitFor(() => wakeUps > 1 && cm.MainForm.LabelCommandQueueText == "Command Queue: 1"));
             Assert.Equal(new byte[] { 2 }, C.GetReturnRoutes(4));
+            Assert.Empty(C.GetReturnRoutes(2));
             Assert.False(cm.FramesToSend.ContainsKey(4));
             Assert.Single(cm.FramesToSend[9]);
             Assert.False(otherRan);
@@ -99,9 +102,9 @@ namespace Pridevex.PCController.Tests
         string Md(byte id) => string.Concat(Get(id, 0x7A, 0x01)
             .Skip(6).Take(2).Select(b => b.ToString("X2")));
 
-        void SetHexFile(FirmwareUpdateForm f, int size)
+        void SetHexFile(FirmwareUpdateForm f, int size, string target = "TargetZwave")
         {
-            hexFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "__TargetZwave__1.hex");
+            hexFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "__" + target + "__1.hex");
             List<string> lines = new List<string>();
             for (int a = 0; a < size; a += 16)
             {
@@ -140,6 +143,21 @@ namespace Pridevex.PCController.Tests
         }
 
         [Fact]
+        public void FirmwareFileForATargetTheNodeLacksIsRefused()
+        {
+            FirmwareUpdateForm f = Fw(2);
+            SetHexFile(f, 16, "TargetMcu2"); // node 2 reports one target beside the Z-Wave chip
+            string caption = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate { Form box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal); if (box != null) { timer.Stop(); caption = box.Text; box.Close(); } };
+            timer.Start();
+            f.UpdateButton.PerformClick();
+            timer.Stop();
+            Assert.Equal("Warning", caption);
+            Assert.False(Logged("[0x"));
+        }
+
+        [Fact]
         public void FirmwareCancelStopsBeforeLastFragment()
         {
             FirmwareUpdateForm f = Fw(3);
@@ -174,6 +192,9 @@ namespace Pridevex.PCController.Tests
             cm.ShowView(typeof(RoutingTableForm), true);
             TopologyMapCanvas map = cm.RoutingTableForm.vcTopologyMapCanvas;
             Assert.Equal("1 2 3 4 6 7", Elements(map));
+            map.Elements[0].Selected = map.Elements[1].Hovered = true;
+            var comparer = new Pridevex.PCController.Controls.Drawing.TopologyMapElementComparer();
+            Assert.Equal(-Math.Sign(comparer.Compare(map.Elements[0], map.Elements[1])), Math.Sign(comparer.Compare(map.Elements[1], map.Elements[0])));
             Assert.Equal("1-2 1-3 1-7 2-3 2-4", string.Join(" ", from a in map.Elements from b in map.Elements
                 where a.Item.Device.Id < b.Item.Device.Id && TopologyMapCanvas.AreLinked(a.Item, b.Item) select a.Item.Device.Id + "-" + b.Item.Device.Id));
             SelectNodes();
@@ -252,6 +273,10 @@ namespace Pridevex.PCController.Tests
         {
             ErttForm f = Ertt(2);
             f.RunForewerCheckBox.Checked = true;
+            f.StartButton.PerformClick();
+            f.StartButton.PerformClick(); // at once, before the run's worker thread is under way
+            TestApp.Pump(1200);
+            Assert.True(f.SetupPanel.Enabled);
             f.StartButton.PerformClick();
             Assert.True(TestApp.WaitFor(() => !f.SetupPanel.Enabled));
             f.StartButton.PerformClick();

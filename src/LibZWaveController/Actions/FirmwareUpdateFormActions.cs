@@ -114,7 +114,7 @@ namespace Pridevex.PCController.Actions
                     }
 
                     ControllerManager.FirmwareUpdateForm.NumOfTargetsTextBox.Text = Tools.GetHex(e.NumOfFirmwareTargets);
-                    ControllerManager.FirmwareUpdateForm.MaxFragmentSizeTextBox.Text = ((e.MaxFragmentSize[0] << 8) + e.MaxFragmentSize[1]).ToString();
+                    ControllerManager.FirmwareUpdateForm.MaxFragmentSizeTextBox.Text = e.MaxFragmentSize != null && e.MaxFragmentSize.Length == 2 ? ((e.MaxFragmentSize[0] << 8) + e.MaxFragmentSize[1]).ToString() : "";
                     if (e.MaxFragmentSize != null && e.MaxFragmentSize.Length == 2)
                     {
                         int size = (e.MaxFragmentSize[0] << 8) + e.MaxFragmentSize[1];
@@ -445,11 +445,11 @@ namespace Pridevex.PCController.Actions
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(0, true);
 				}
-				else if (parat[1] == "TargetMcu1")
+				else if (parat[1] == "TargetMcu1" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 1)
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(1, true);
 				}
-				else if (parat[1] == "TargetMcu2")
+				else if (parat[1] == "TargetMcu2" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 2)
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(2, true);
 				}
@@ -481,7 +481,7 @@ namespace Pridevex.PCController.Actions
 						new object[] {
 							ControllerManager.DocumentModel.Controller, ControllerManager.DocumentModel.CurrentDevice, flashData,
 							mfId[0], mfId[1], fwId[0], fwId[1], (byte)(crc >> 8), (byte)crc, (byte)fid.FirmwareTarget,
-							(byte)((int)ControllerManager.FirmwareUpdateForm.FragmentSizeNumericUpDown.Value >> 8), (byte)ControllerManager.FirmwareUpdateForm.FragmentSizeNumericUpDown.Value },
+							(byte)((int)ControllerManager.FirmwareUpdateForm.FragmentSizeNumericUpDown.Value >> 8), (byte)(int)ControllerManager.FirmwareUpdateForm.FragmentSizeNumericUpDown.Value },
 						Resources.MsgFirmwareMetaDataUpdate, true, 0);
 				}
 			}

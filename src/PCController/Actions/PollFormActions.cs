@@ -89,7 +89,7 @@ namespace Pridevex.PCController.Actions
 
 			ManualResetEvent stopSignal = new ManualResetEvent(false);
 			mStopSignal = stopSignal;
-			Thread pollThread = new Thread(delegate() { Poll(controller, results, stopSignal); });
+			Thread pollThread = new Thread(delegate() { Poll(controller, results, stopSignal); stopSignal.Close(); });
 			pollThread.IsBackground = true;
 			pollThread.Start();
 		}

@@ -85,6 +85,11 @@ namespace Pridevex.PCController.Controls
 			{
 				if (value != null)
 				{
+					if (dataSource != null)
+					{
+						dataSource.RouteCollectionChanged -= new EventHandler<EventArgs>(dataSource_RouteCollectionChanged);
+						dataSource.SelectedSourceRouteChanged -= new EventHandler<EventArgs>(dataSource_SelectedSourceRouteChanged);
+					}
 					dataSource = value;
 					this.BuildList();
 					dataSource.RouteCollectionChanged += new EventHandler<EventArgs>(dataSource_RouteCollectionChanged);

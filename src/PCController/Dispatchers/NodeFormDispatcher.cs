@@ -8,6 +8,8 @@ namespace Pridevex.PCController.Dispatchers
 {
 	public class NodeFormDispatcher : IViewDispatcher
 	{
+		private EventHandler mSubscribeNodeStatus;
+
 		public void Bind(IView view, ActionCollection actions, DocumentModel documentModel)
 		{
 			NodeForm form = (NodeForm)view;
@@ -37,7 +39,7 @@ namespace Pridevex.PCController.Dispatchers
 			form.vcNodesListView.CellContentClick += actions.NodeFormActions.CellContentClick;
 
 			documentModel.DocumentModelStateChanged += actions.NodeFormActions.OnDocumentModelStateChanged;
-			EventHandler subscribeNodeStatus = delegate
+			mSubscribeNodeStatus = delegate
 			{
 				if (documentModel.Controller != null)
 				{
@@ -45,8 +47,8 @@ namespace Pridevex.PCController.Dispatchers
 					documentModel.Controller.NodeStatusChanged += actions.NodeFormActions.OnControllerNodeStatusChanged;
 				}
 			};
-			documentModel.ControllerChanged += subscribeNodeStatus;
-			subscribeNodeStatus(documentModel, EventArgs.Empty);
+			documentModel.ControllerChanged += mSubscribeNodeStatus;
+			mSubscribeNodeStatus(documentModel, EventArgs.Empty);
 		}
 
 		public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
@@ -75,6 +77,9 @@ namespace Pridevex.PCController.Dispatchers
 			form.vcNodesListView.CellContentClick -= actions.NodeFormActions.CellContentClick;
 
 			documentModel.DocumentModelStateChanged -= actions.NodeFormActions.OnDocumentModelStateChanged;
+			documentModel.ControllerChanged -= mSubscribeNodeStatus;
+			if (documentModel.Controller != null)
+				documentModel.Controller.NodeStatusChanged -= actions.NodeFormActions.OnControllerNodeStatusChanged;
 		}
 	}
 }

@@ -9,8 +9,8 @@ namespace Pridevex.PCController.Actions
 {
     public class SetupRouteFormActions : BaseAction
     {
-        private delegate void AssignReturnRouteDelegate(Pridevex.ZWave.Devices.IController controller);
-        private delegate void RemoveReturnRouteDelegate(Pridevex.ZWave.Devices.IController controller);
+        private delegate void AssignReturnRouteDelegate(Pridevex.ZWave.Devices.IController controller, byte sourceId, byte destinationId);
+        private delegate void RemoveReturnRouteDelegate(Pridevex.ZWave.Devices.IController controller, byte sourceId);
         private delegate void OnDocumentModelStateChangedDelegate();
 
         public SetupRouteFormActions(ControllerManager controller)
@@ -83,7 +83,7 @@ namespace Pridevex.PCController.Actions
                             Pridevex.ZWave.Devices.IDeviceInfo device = ControllerManager.DocumentModel.RoutesCollection.SelectedSourceRoute.Device;
                             if (device.IsListening || device.IsCommandQueueOverrided || (device.Security & 32) != 0 || (device.Security & 64) != 0)
                             {
-                                this.AssignReturnRoute(controller);
+                                this.AssignReturnRoute(controller, device.Id, ControllerManager.DocumentModel.RoutesCollection.SelectedDestinationRoute.Device.Id);
                             }
                             else
                             {
@@ -91,7 +91,7 @@ namespace Pridevex.PCController.Actions
                                                                             new SetupRouteFormActions.AssignReturnRouteDelegate(this.AssignReturnRoute),
                                                                             new object[]
                                                                             {
-									                                            controller
+									                                            controller, device.Id, ControllerManager.DocumentModel.RoutesCollection.SelectedDestinationRoute.Device.Id
 								                                            },
                                                                             Resources.MsgAssignReturnRoute,
                                                                             false,
@@ -122,7 +122,7 @@ namespace Pridevex.PCController.Actions
                             Pridevex.ZWave.Devices.IDeviceInfo device = ControllerManager.DocumentModel.RoutesCollection.SelectedSourceRoute.Device;
                             if (device.IsListening || device.IsCommandQueueOverrided || (device.Security & 32) != 0 || (device.Security & 64) != 0)
                             {
-                                this.RemoveReturnRoute(controller);
+                                this.RemoveReturnRoute(controller, device.Id);
                             }
                             else
                             {
@@ -130,7 +130,7 @@ namespace Pridevex.PCController.Actions
                                                                             new SetupRouteFormActions.RemoveReturnRouteDelegate(this.RemoveReturnRoute),
                                                                             new object[]
                                                                             {
-									                                            controller
+									                                            controller, device.Id
 								                                            },
                                                                             Resources.MsgAssignReturnRoute,
                                                                             false,
@@ -151,7 +151,7 @@ namespace Pridevex.PCController.Actions
             }
         }
 
-        private void RemoveReturnRoute(Pridevex.ZWave.Devices.IController controller)
+        private void RemoveReturnRoute(Pridevex.ZWave.Devices.IController controller, byte sourceId)
         {
             try
             {
@@ -160,7 +160,7 @@ namespace Pridevex.PCController.Actions
                     controller.Open(controller.SerialPort);
                 }
 
-                controller.DeleteReturnRoute(ControllerManager.DocumentModel.RoutesCollection.SelectedSourceRoute.Device.Id);
+                controller.DeleteReturnRoute(sourceId);
             }
             catch (Exception ex)
             {
@@ -168,10 +168,10 @@ namespace Pridevex.PCController.Actions
             }
         }
 
-        private void AssignReturnRoute(Pridevex.ZWave.Devices.IController controller)
+        private void AssignReturnRoute(Pridevex.ZWave.Devices.IController controller, byte sourceId, byte destinationId)
         {
-            controller.DeleteReturnRoute(ControllerManager.DocumentModel.RoutesCollection.SelectedSourceRoute.Device.Id);
-            controller.AssignReturnRoute(ControllerManager.DocumentModel.RoutesCollection.SelectedSourceRoute.Device.Id, ControllerManager.DocumentModel.RoutesCollection.SelectedDestinationRoute.Device.Id);
+            controller.DeleteReturnRoute(sourceId);
+            controller.AssignReturnRoute(sourceId, destinationId);
 
         }
     }

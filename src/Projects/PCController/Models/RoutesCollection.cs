@@ -135,7 +135,7 @@ namespace Pridevex.PCController.Models
         public void ClearRoutes()
         {
             this.mSourceRoutes.Clear();
-            this.mDestinationRoutes.Clear();
+            lock (this.oLock) this.mDestinationRoutes.Clear();
 
             if (this.RouteCollectionChanged != null)
                 this.RouteCollectionChanged(this, System.EventArgs.Empty);

@@ -130,6 +130,7 @@ namespace Pridevex.PCController.Classes
                 isCancelled = false;
                 workerThread = new Thread(DoWork);
                 workerThread.IsBackground = true;
+                IsRunning = true;
                 workerThread.Start();
                 signal.Set();
             }

@@ -27,7 +27,7 @@ namespace Pridevex.PCController.Controls.Drawing
                 }
                 else
                 {
-                    return x.Selected.CompareTo(y.Selected) | x.Hovered.CompareTo(y.Hovered);
+                    return x.Selected != y.Selected ? x.Selected.CompareTo(y.Selected) : x.Hovered.CompareTo(y.Hovered);
                 }
             }
         }

@@ -77,7 +77,7 @@ namespace Pridevex.PCController.Actions
                             break;
                         }
                     }
-					if (currentIndex > -1)
+					if (currentIndex > -1 && ControllerManager.DocumentModel.Devices[currentIndex].Id == receivedNode.Id)
 					{
                         DataGridViewSelectedRowCollection rows = ControllerManager.NodeForm.nodeGridViewControl.nodesGridView.SelectedRows;
                         List<int> indexes = new System.Collections.Generic.List<int>();
@@ -275,7 +275,7 @@ namespace Pridevex.PCController.Actions
             {
                 return ccValues[0].CommandValue.ParamValues;
             }
-            return null;
+            return new List<ParamValue>();
         }
 
         public void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -478,8 +478,8 @@ namespace Pridevex.PCController.Actions
 
         public void OnSetWakeUpIntervalClick(object sender, EventArgs e)
         {
-            int wakeUpIntervalInSeconds = int.Parse(ControllerManager.NodeForm.vcWakeUpIntervalToolStripTextBox.Text);
-            if (wakeUpIntervalInSeconds >= 0 && wakeUpIntervalInSeconds < 279620)
+            int wakeUpIntervalInSeconds;
+            if (int.TryParse(ControllerManager.NodeForm.vcWakeUpIntervalToolStripTextBox.Text, out wakeUpIntervalInSeconds) && wakeUpIntervalInSeconds >= 0 && wakeUpIntervalInSeconds < 279620)
             {
                 QueueAction response = (QueueAction)ControllerManager.DoAction(new FunctionCaller<QueueAction, IController, IDeviceInfo, string, int>(NodesHAL.SetWakeUpIntervalAction), new object[] { ControllerManager.DocumentModel.Controller, ControllerManager.DocumentModel.CurrentDevice, Resources.MsgSetWakeUpInterval, wakeUpIntervalInSeconds }, Resources.MsgSetWakeUpInterval, true, (byte)FunctionIds.ApplicationCommand);
                 if (response != null)

@@ -129,8 +129,9 @@ namespace Pridevex.PCController.Actions
                     {
                         ControllerManager.DocumentModel.Controller.SendZWaveTest(0, 0, 0, 0, TransmitOptions.TRANSMIT_OPTION_NONE, 0, new byte[0]);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        ControllerManager.ExceptionManager.RegisterException(ex);
                     }
                 }
                 else

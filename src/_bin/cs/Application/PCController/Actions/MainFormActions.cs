@@ -177,6 +177,7 @@ namespace Pridevex.PCController.Actions
 		{
 			AboutBox aboutBox = new AboutBox();
 			aboutBox.ShowDialog();
+			aboutBox.Dispose();
 		}
 
 		#endregion
@@ -330,6 +331,7 @@ namespace Pridevex.PCController.Actions
 					MessageBox.Show(PCController.Properties.Resources.MsgNoControllerDevice, PCController.Properties.Resources.CaptionZWaveController);
 				}
 			}
+			settingsForm.Dispose();
 		}
 
 		#endregion
@@ -389,6 +391,10 @@ namespace Pridevex.PCController.Actions
 							{
 								detectedControllers.Add(serialPort.DeviceID, device);
 							}
+						}
+						if (null != this.ControllerManager.DocumentModel.Controller)
+						{
+							this.ControllerManager.DocumentModel.Controller.Open(this.ControllerManager.DocumentModel.Controller.SerialPort);
 						}
 					}
 					catch (Exception ex)
