@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using Pridevex.PCController.Controllers;
-using Pridevex.PCController.UI;
 using Xunit;
 
 namespace Pridevex.PCController.Tests
@@ -49,15 +48,11 @@ namespace Pridevex.PCController.Tests
             ControllerManager cm = TestApp.Start();
             try
             {
-                Timer timer = new Timer { Interval = 100 };
-                timer.Tick += delegate
+                TestApp.OnNextDialog(settings =>
                 {
-                    timer.Stop();
-                    SettingsForm settings = Application.OpenForms.OfType<SettingsForm>().Single();
                     ((Button)settings.Controls.Find("detectButton", true)[0]).PerformClick();
                     settings.Close();
-                };
-                timer.Start();
+                });
                 cm.MainForm.SettingsToolStripMenuItem.PerformClick();
                 Assert.NotEqual(Pridevex.ZWave.Enums.ConnectionStatuses.Closed, cm.DocumentModel.Controller.ConnectionStatus);
             }

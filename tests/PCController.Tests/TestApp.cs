@@ -59,6 +59,22 @@ namespace Pridevex.PCController.Tests
             while (DateTime.Now < end);
         }
 
+        /// <summary>Hands the next modal window to the action once it shows (the window's own message loop runs the timer).</summary>
+        public static void OnNextDialog(Action<Form> action)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    action(dialog);
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>Processes window messages until the condition holds or the time is up.</summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
         {

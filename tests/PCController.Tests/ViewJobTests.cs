@@ -148,11 +148,8 @@ namespace Pridevex.PCController.Tests
             FirmwareUpdateForm f = Fw(2);
             SetHexFile(f, 16, "TargetMcu2"); // node 2 reports one target beside the Z-Wave chip
             string caption = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate { Form box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal); if (box != null) { timer.Stop(); caption = box.Text; box.Close(); } };
-            timer.Start();
+            TestApp.OnNextDialog(box => { caption = box.Text; box.Close(); });
             f.UpdateButton.PerformClick();
-            timer.Stop();
             Assert.Equal("Warning", caption);
             Assert.False(Logged("[0x"));
         }
