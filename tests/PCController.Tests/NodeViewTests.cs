@@ -85,6 +85,9 @@ namespace Pridevex.PCController.Tests
         [Fact]
         public void NodeInfoNowOrQueued()
         {
+            cm.DocumentModel.Devices.Remove(cm.DocumentModel.Devices.Single(d => d.Id == 3));
+            Hal.NodeInfoAction(C, 3, null); // info of a node the list no longer holds replaces no other node
+            Assert.Equal(new byte[] { 1, 2, 4, 6, 7 }, Ids);
             Select(2);
             F.vcNodeInfoToolStripButton.PerformClick();
             Assert.True(Logged("Node 2: node information received"));
@@ -93,9 +96,6 @@ namespace Pridevex.PCController.Tests
             Assert.True(cm.FramesToSend.ContainsKey(4));
             Assert.True(TestApp.WaitFor(() => Logged("Node 4: node information received")));
             Assert.Empty(cm.FramesToSend);
-            cm.DocumentModel.Devices.Remove(cm.DocumentModel.Devices.Single(d => d.Id == 3));
-            Hal.NodeInfoAction(C, 3, null); // info of a node the list no longer holds replaces no other node
-            Assert.Equal(new byte[] { 1, 2, 4, 6, 7 }, Ids);
         }
 
         [Fact]
