@@ -44,15 +44,15 @@ namespace Pridevex.PCController.Actions
                     device.Type = "Generic Device:" + Framework.Tools.GetHex(device.Generic);
                 }
 
-                switch ((Pridevex.ZWave.Enums.RoleTypes)device.RoleType)
+                switch (device.RoleType)
                 {
-                    case Pridevex.ZWave.Enums.RoleTypes.Remote_Switch_AOS:
+                    case Pridevex.ZWave.Enums.RoleTypes.SLAVE_ALWAYS_ON:
                         device.Type = "Switch ON/OFF (Z-Wave+, Role Type: AOS)"; // special case
                         break;
-                    case Pridevex.ZWave.Enums.RoleTypes.Remote_Switch_RS:
+                    case Pridevex.ZWave.Enums.RoleTypes.REPORTING_SLAVE:
                         device.Type = "Sensor PIR (Z-Wave+, Role Type: RSS)";// special case
                         break;
-                    case Pridevex.ZWave.Enums.RoleTypes.Remote_Switch_LS:
+                    case Pridevex.ZWave.Enums.RoleTypes.LISTENING_SLAVE:
                         device.Type = "DoorLock KeyPad (Z-Wave+, Role Type: LSS)";// special case
                         break;
                 }

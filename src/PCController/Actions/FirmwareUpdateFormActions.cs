@@ -521,7 +521,7 @@ namespace Pridevex.PCController.Actions
 							ControllerManager.DocumentModel.CurrentDevice.Id, new byte[] { 0x00 },
 							SubstituteModes.OverrideCommandQueue);
 
-						if (ts == TransmitStatuses.CompleteOk)
+						if (ts == TransmitStatuses.TransmitOk)
 						{
 							ControllerManager.LogManager.LogMessage("Firmware Update Completed. The device restarted.");
 							FwUpdateCompleteTime = DateTime.MinValue;

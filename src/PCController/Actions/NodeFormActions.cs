@@ -14,7 +14,6 @@ namespace Pridevex.PCController.Actions
     using Pridevex.ZWave.CommandClasses;
     using Pridevex.ZWave.Devices;
     using Pridevex.ZWave.Enums;
-    using NetworkRoles = Pridevex.ZWave.Enums.ControllerRoles;
     using Pridevex.ZWave.Events;
     using Pridevex.ZWave.SerialPortApplication;
     using Pridevex.ZWave.ZWaveHAL;
@@ -302,15 +301,15 @@ namespace Pridevex.PCController.Actions
                 }
 
                 ControllerManager.NodeForm.vcSetSucSisToolStripButton.Visible = true;
-                ControllerManager.NodeForm.vcAddNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.SIS) != 0);
-                ControllerManager.NodeForm.vcAddNodeNetworkWideToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.SIS) != 0);
-                ControllerManager.NodeForm.vcRemoveNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.SIS) != 0);
+                ControllerManager.NodeForm.vcAddNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.SIS) != 0);
+                ControllerManager.NodeForm.vcAddNodeNetworkWideToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.SIS) != 0);
+                ControllerManager.NodeForm.vcRemoveNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.NONE) == 0 || (ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.SIS) != 0);
                 ControllerManager.NodeForm.vcNodesListView.Enabled = ControllerManager.DocumentModel.Controller != null;
                 ControllerManager.NodeForm.vcNodeInfoTreeView.Enabled = ControllerManager.DocumentModel.Controller != null;
 
-                ControllerManager.NodeForm.vcRemoveFailedNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.NONE)==0 || (ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.SIS)!=0) && ControllerManager.DocumentModel.DevicesCurrencyManager.Position > -1;
+                ControllerManager.NodeForm.vcRemoveFailedNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.NONE)==0 || (ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.SIS)!=0) && ControllerManager.DocumentModel.DevicesCurrencyManager.Position > -1;
                 ControllerManager.NodeForm.vcIsFailedNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ControllerManager.DocumentModel.DevicesCurrencyManager.Position > -1;
-                ControllerManager.NodeForm.vcReplaceFailedNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.NONE)==0 || (ControllerManager.DocumentModel.Controller.NetworkRole & NetworkRoles.SIS)!=0) && ControllerManager.DocumentModel.DevicesCurrencyManager.Position > -1;
+                ControllerManager.NodeForm.vcReplaceFailedNodeToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null && ((ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.NONE)==0 || (ControllerManager.DocumentModel.Controller.NetworkRole & ControllerRoles.SIS)!=0) && ControllerManager.DocumentModel.DevicesCurrencyManager.Position > -1;
 
                 ControllerManager.NodeForm.vcSetAllOffToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null;
                 ControllerManager.NodeForm.vcSetAllOnToolStripButton.Enabled = ControllerManager.DocumentModel.Controller != null;

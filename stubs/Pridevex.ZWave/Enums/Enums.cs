@@ -18,7 +18,7 @@ namespace Pridevex.ZWave.Enums
 		RoutingSlave = 0x06
 	}
 
-	/// <summary>Network role of a controller; NetworkRoles is the same type (NodeFormActions names it so).</summary>
+	/// <summary>Network role of a controller.</summary>
 	[Flags]
 	public enum ControllerRoles : byte
 	{
@@ -31,15 +31,11 @@ namespace Pridevex.ZWave.Enums
 		SIS = 0x20
 	}
 
-	/// <summary>Z-Wave Plus role types; the Remote_Switch_* names are the same values under the names CommonActions uses.</summary>
 	public enum RoleTypes : byte
 	{
 		SLAVE_ALWAYS_ON = 0x05,
 		REPORTING_SLAVE = 0x06,
 		LISTENING_SLAVE = 0x07,
-		Remote_Switch_AOS = SLAVE_ALWAYS_ON,
-		Remote_Switch_RS = REPORTING_SLAVE,
-		Remote_Switch_LS = LISTENING_SLAVE,
 		None = 0xFF
 	}
 
@@ -55,8 +51,7 @@ namespace Pridevex.ZWave.Enums
 
 	public enum TransmitStatuses : byte
 	{
-		CompleteOk = 0x00,
-		TransmitOk = CompleteOk,
+		TransmitOk = 0x00,
 		CompleteNoAcknowledge = 0x01,
 		/// <summary>The module did not acknowledge the serial frame (a UART error).</summary>
 		TransmitCompleteNoAck = 0xFD,
