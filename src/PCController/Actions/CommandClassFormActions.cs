@@ -363,7 +363,6 @@ namespace Pridevex.PCController.Actions
         {
             byte cmdClassId;
             List<Application.CommandClass> commandClass;
-            Application.CommandClass commandClassComplete;
 
             if ((addCmdClasses != null) && (addCmdClasses.Length > 0))
             {
@@ -377,8 +376,7 @@ namespace Pridevex.PCController.Actions
                         {
                             foreach (Application.CommandClass commandClassLoaded in commandClass)
                             {
-                                commandClassComplete = commandClassLoaded as Application.CommandClass;
-                                ControllerManager.CommandClassForm.vcCommandClassesComboBox.Items.Add(commandClassComplete);
+                                ControllerManager.CommandClassForm.vcCommandClassesComboBox.Items.Add(commandClassLoaded);
                             }
                         }
                     }
@@ -395,8 +393,7 @@ namespace Pridevex.PCController.Actions
                     {
                         foreach (Application.CommandClass commandClassLoaded in commandClass)
                         {
-                            commandClassComplete = commandClassLoaded as Application.CommandClass;
-                            ControllerManager.CommandClassForm.vcCommandClassesComboBox.Items.Add(commandClassComplete);
+                            ControllerManager.CommandClassForm.vcCommandClassesComboBox.Items.Add(commandClassLoaded);
                         }
                     }
                 }

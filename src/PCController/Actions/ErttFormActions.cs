@@ -56,7 +56,7 @@ namespace Pridevex.PCController.Actions
         /// <param name="e"></param>
         public void OnStartClick(object sender, EventArgs e)
         {
-            if ((ErttManager.IsRunning) == (Boolean)(false))
+            if (!ErttManager.IsRunning)
             {
                 //Start test, but (if required) first give warning about disabling retransmission
                 if (!ControllerManager.ErttForm.RetransmissionCheckBox.Checked)
@@ -113,7 +113,7 @@ namespace Pridevex.PCController.Actions
                                        list,
                                        basicValue,
                                        txOption,
-                                       (int)iNumTests,
+                                       iNumTests,
                                        ControllerManager.ErttForm.StopOnErrorCheckBox.Checked,
                                        ControllerManager.ErttForm.TxControlledByModuleCheckBox.Checked,
                                        (Byte)(ControllerManager.ErttForm.CbTestCmd.SelectedIndex + 1),

@@ -71,7 +71,7 @@ namespace Pridevex.PCController.Actions
                     foreach (IDeviceInfo di in ControllerManager.DocumentModel.Devices)
                     {
                         currentIndex++;
-                        if (di.Id == ((IDeviceInfo)sender).Id)
+                        if (di.Id == receivedNode.Id)
                         {
                             break;
                         }
@@ -190,7 +190,6 @@ namespace Pridevex.PCController.Actions
 
             foreach (var control in paramValues)
             {
-                List<string> textValueList = control.TextValueList;
                 PrefetchedObject item = new PrefetchedObject();
                 item.ImageIndex = 3;
                 if (control.TextValueList.Count == 1)

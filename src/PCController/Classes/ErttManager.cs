@@ -191,7 +191,7 @@ namespace Pridevex.PCController.Classes
                 signalTest.Reset();
                 try
                 {
-                    ((IDevice)mController).SendZWaveTest(TestCmd, (ushort)TxDelay, (byte)TxPayloadLen, (ushort)TestIterationsCount, TxOptions, (byte)nodeList.Length, nodeList);
+                    mController.SendZWaveTest(TestCmd, (ushort)TxDelay, (byte)TxPayloadLen, (ushort)TestIterationsCount, TxOptions, (byte)nodeList.Length, nodeList);
                 }
                 catch (Exception ex)
                 {
