@@ -373,14 +373,14 @@ namespace Pridevex.PCController.Actions
 			
 				string filename = ControllerManager.FirmwareUpdateForm.FileName;
 				string filename1 = filename.Replace("__", "*");
-				string[] parat = filename1.Split('*');
-				if (parat.Length < 2)
+				string[] fileNameParts = filename1.Split('*');
+				if (fileNameParts.Length < 2)
 				{
 					System.Windows.Forms.MessageBox.Show("The file name is illegal, please rechoice it!", "Warning", System.Windows.Forms.MessageBoxButtons.OK);
 					return;
 				}
-				ControllerManager.LogManager.LogMessage(parat[1]);
-				if (parat[1] == "TargetZwave")
+				ControllerManager.LogManager.LogMessage(fileNameParts[1]);
+				if (fileNameParts[1] == "TargetZwave")
 				{
 					
 				}
@@ -434,22 +434,22 @@ namespace Pridevex.PCController.Actions
 			
 				string filename = ControllerManager.FirmwareUpdateForm.FileName;
 				string filename1 = filename.Replace("__", "*");
-				string[] parat = filename1.Split('*');
-				if (parat.Length < 2)
+				string[] fileNameParts = filename1.Split('*');
+				if (fileNameParts.Length < 2)
 				{
 					System.Windows.Forms.MessageBox.Show("The file name is illegal, please rechoice it!", "Warning", System.Windows.Forms.MessageBoxButtons.OK);
 					return;
 				}
-				ControllerManager.LogManager.LogMessage(parat[1]);
-				if (parat[1] == "TargetZwave")
+				ControllerManager.LogManager.LogMessage(fileNameParts[1]);
+				if (fileNameParts[1] == "TargetZwave")
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(0, true);
 				}
-				else if (parat[1] == "TargetMcu1" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 1)
+				else if (fileNameParts[1] == "TargetMcu1" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 1)
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(1, true);
 				}
-				else if (parat[1] == "TargetMcu2" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 2)
+				else if (fileNameParts[1] == "TargetMcu2" && ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.Items.Count > 2)
 				{
 					ControllerManager.FirmwareUpdateForm.FirmwareTargetsListBox.SetSelected(2, true);
 				}

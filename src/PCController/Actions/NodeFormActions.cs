@@ -364,10 +364,10 @@ namespace Pridevex.PCController.Actions
             IDeviceInfo added = (IDeviceInfo)ControllerManager.DoAction(new FunctionCaller<IDeviceInfo, IController>(NodesHAL.AddNodeAction), new object[] { ControllerManager.DocumentModel.Controller }, Resources.MsgAddNode, true, (byte)FunctionIds.ControllerAdd);
         }
 
-        public void OnAddNodeClick1(object sender, EventArgs e)
+        public void OnAddNodeWithSecurityOptionClick(object sender, EventArgs e)
         {
             nodesAddedFailedList.Clear();
-            IDeviceInfo added = (IDeviceInfo)ControllerManager.DoAction(new FunctionCaller<IDeviceInfo, IController, bool>(NodesHAL.AddNodeAction1), new object[] { ControllerManager.DocumentModel.Controller, ControllerManager.FirmwareUpdateForm.ChkSecurity.Checked }, Resources.MsgAddNode, true, (byte)FunctionIds.ControllerAdd);
+            IDeviceInfo added = (IDeviceInfo)ControllerManager.DoAction(new FunctionCaller<IDeviceInfo, IController, bool>(NodesHAL.AddNodeAction), new object[] { ControllerManager.DocumentModel.Controller, ControllerManager.FirmwareUpdateForm.ChkSecurity.Checked }, Resources.MsgAddNode, true, (byte)FunctionIds.ControllerAdd);
         }
 
         public void OnNetworkWideInclusionClick(object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace Pridevex.PCController.Classes
         private bool mIsRunning;
         private List<TestRes> mTestResults;
         private IController mController;
-        private volatile int mIMode;
+        private volatile int mBasicValueMode;
         private volatile TransmitOptions mTxOptions;
         private volatile int mTestIterationsCount;
         private volatile int mTxDelay;
@@ -38,9 +38,9 @@ namespace Pridevex.PCController.Classes
         private ExceptionManager mExceptionManager;
 
 
-        public int IMode { 
-            get { return mIMode; }
-            set { mIMode = value; }
+        public int BasicValueMode { 
+            get { return mBasicValueMode; }
+            set { mBasicValueMode = value; }
         }
         public TransmitOptions TxOptions {
             get { return mTxOptions; }
@@ -103,7 +103,7 @@ namespace Pridevex.PCController.Classes
             ExceptionManager = exceptionManager;
         }
 
-        public void Start(IController controller, byte[] nodeIds, int imode, TransmitOptions txOptions, int testIterationsCount, bool isStopOnError, bool isTxControlledByModule, byte testCmd, int txDelay, int txPayloadLen)
+        public void Start(IController controller, byte[] nodeIds, int basicValueMode, TransmitOptions txOptions, int testIterationsCount, bool isStopOnError, bool isTxControlledByModule, byte testCmd, int txDelay, int txPayloadLen)
         {
             mPacketsSend = 0;
             mPacketSendSuccess = 0;
@@ -116,7 +116,7 @@ namespace Pridevex.PCController.Classes
                 foreach (byte id in nodeIds)
                     mTestResults.Add(new TestRes(id));
             }
-            mIMode = imode;
+            mBasicValueMode = basicValueMode;
             mTxOptions = txOptions;
             mTestIterationsCount = testIterationsCount;
             mIsStopOnError = isStopOnError;
@@ -238,11 +238,11 @@ namespace Pridevex.PCController.Classes
                         break;
                     }
 
-                    if (IMode == 0)
+                    if (BasicValueMode == 0)
                         test.value = 0x00;
-                    else if (IMode == 1)
+                    else if (BasicValueMode == 1)
                         test.value = 0xFF;
-                    else if (IMode == 2)
+                    else if (BasicValueMode == 2)
                         test.value = (byte)(0x0FF * (j % 2));
                     SendDataOperation op = new SendDataOperation(LogManager, testRes.Id, test, TxOptions);
 

@@ -27,7 +27,7 @@ namespace Pridevex.PCController.Dispatchers
 			form.FwuCancelButton.Click += new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
 			form.UpdateTimer.Tick += new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
 			form.FirmwareTargetsListBox.SelectedIndexChanged += new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
-			form.AddNodeButton.Click += new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
+			form.AddNodeButton.Click += new EventHandler(actions.NodeFormActions.OnAddNodeWithSecurityOptionClick);
 		}
 
 		public void Drop(IView view, ActionCollection actions, DocumentModel documentModel)
@@ -43,7 +43,7 @@ namespace Pridevex.PCController.Dispatchers
 			form.FwuCancelButton.Click -= new EventHandler(actions.FirmwareUpdateFormActions.OnCancelButtonClick);
 			form.UpdateTimer.Tick -= new EventHandler(actions.FirmwareUpdateFormActions.OnTimerTick);
 			form.FirmwareTargetsListBox.SelectedIndexChanged -= new EventHandler(actions.FirmwareUpdateFormActions.OnFirmwareTargetsListBoxSelectedIndexChanged);
-			form.AddNodeButton.Click -= new EventHandler(actions.NodeFormActions.OnAddNodeClick1);
+			form.AddNodeButton.Click -= new EventHandler(actions.NodeFormActions.OnAddNodeWithSecurityOptionClick);
 		}
 
 		#endregion

@@ -17,10 +17,10 @@ namespace Pridevex.ZWave.ZWaveHAL.Actions
 
 		public IDeviceInfo AddNodeAction(IController controller)
 		{
-			return AddNodeAction1(controller, false);
+			return AddNodeAction(controller, false);
 		}
 
-		public IDeviceInfo AddNodeAction1(IController controller, bool isSecure)
+		public IDeviceInfo AddNodeAction(IController controller, bool isSecure)
 		{
 			IDeviceInfo added = controller.AddNodeToNetwork(false, isSecure);
 			if (added == null)
