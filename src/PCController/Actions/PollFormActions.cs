@@ -17,7 +17,7 @@ namespace Pridevex.PCController.Actions
 	{
 		private const int RoundPauseMs = 1000;
 		private const int ReportTimeoutMs = 2000;
-		private static readonly byte[] BasicGet = new byte[] { 0x20, 0x02 };
+		private static readonly byte[] BasicGet = new byte[] { (byte)CommandClasses.BASIC, 0x02 };
 
 		#region Variables
 
@@ -122,7 +122,7 @@ namespace Pridevex.PCController.Actions
 					{
 						return;
 					}
-					byte[] report = NodesHAL.RequestData(controller, result.Id, BasicGet, 0x20, 0x03, ReportTimeoutMs);
+					byte[] report = NodesHAL.RequestData(controller, result.Id, BasicGet, (byte)CommandClasses.BASIC, 0x03, ReportTimeoutMs);
 					ShowResult(result, report);
 				}
 				stopSignal.WaitOne(RoundPauseMs);
